@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GARREREL_CommonLib;
 
 namespace ZalraTor
 {
@@ -548,9 +547,9 @@ namespace ZalraTor
         private void setDataElement()
         {
             DataElement.GetSerial = RcvHexData.Substring(18, 8);
-            // Commands 1 and 2 use the registration layout, 13 and 14 set only the serial, and all
-            // others use the result layout.
-            if (RcvCommand != 1 && RcvCommand != 2 && (RcvCommand != 13 && RcvCommand != 14))
+            // Commands 1 and 2 use the registration layout, 0, 13 and 14 (16-byte frames) set only
+            // the serial, and all others use the result layout.
+            if (RcvCommand != 1 && RcvCommand != 2 && (RcvCommand != 0 && RcvCommand != 13 && RcvCommand != 14))
             {
                 DataElement.GetYear = RcvHexData.Substring(28, 2);
                 DataElement.GetMonth = RcvHexData.Substring(30, 2);
@@ -590,7 +589,7 @@ namespace ZalraTor
             }
             else
             {
-                if (RcvCommand == 13 || RcvCommand == 14)
+                if (RcvCommand == 0 || RcvCommand == 13 || RcvCommand == 14)
                     return;
                 DataElement.GetYear = RcvHexData.Substring(28, 2);
                 DataElement.GetMonth = RcvHexData.Substring(30, 2);
@@ -654,6 +653,60 @@ namespace ZalraTor
                 DataCheckBuf[index + 1] = DataCheckBuf[index];
             DataCheckBuf[0] = RcvHexData;
             return true;
+        }
+
+        /// <summary>
+        /// Registers the wrench of a registration frame in the slot that already holds its serial,
+        /// else in the first free one. With all ten slots taken nothing changes.
+        /// </summary>
+        private void DeviceRegistration()
+        {
+            int slot = 100;
+            for (int index = 0; index < 10 && slot == 100; ++index)
+            {
+                if (DeviceStatus[index].SerialNo == DataElement.GetSerial)
+                    slot = index;
+            }
+            for (int index = 0; index < 10 && slot == 100; ++index)
+            {
+                if (DeviceStatus[index].SerialNo == "00000000")
+                {
+                    slot = index;
+                    ++DeviceCount;
+                }
+            }
+            if (slot == 100)
+                return;
+            DeviceStatus[slot].SerialNo = DataElement.GetSerial;
+            DeviceStatus[slot].ToolSerial = DataElement.GetToolSerial;
+            DeviceStatus[slot].ToolNo = (slot + 1).ToString("00");
+            DeviceStatus[slot].RxOK = true;
+            DeviceStatus[slot].LengthMode = DataElement.GetLength;
+            DeviceStatus[slot].Unit = DataElement.GetUnit;
+            DeviceStatus[slot].MaxTrq = MaxTrqVlaue(DataElement.GetLength, DataElement.GetUnit);
+            DeviceStatus[slot].MinTrq = MinTrqVlaue(DataElement.GetLength, DataElement.GetUnit);
+            DeviceStatus[slot].GoodCount = DataElement.GetGoodCount;
+            DeviceStatus[slot].Preset1 = DataElement.GetPreset1;
+            DeviceStatus[slot].Preset2 = DataElement.GetPreset2;
+            DeviceStatus[slot].Preset3 = DataElement.GetPreset3;
+            DeviceStatus[slot].Preset4 = DataElement.GetPreset4;
+            DeviceStatus[slot].Preset5 = DataElement.GetPreset5;
+            DeviceStatus[slot].Rec = DataElement.GetRec;
+            DeviceStatus[slot].AcquisitionLimit = DataElement.GetAcquisitionLimit;
+            DeviceStatus[slot].ClearNextOperation = DataElement.GetClearNextOperation;
+            DeviceStatus[slot].MeasuremertMode = DataElement.GetMeasuremertMode;
+            DeviceStatus[slot].Buzzer = DataElement.GetBuzzer;
+            DeviceStatus[slot].OperationMode = DataElement.GetOperationMode;
+            DeviceStatus[slot].ClrTime = DataElement.GetClrTime;
+            DeviceStatus[slot].AutoOffTime = DataElement.GetAutoOffTime;
+            DeviceStatus[slot].RealTime = DataElement.GetRealTime;
+            DeviceStatus[slot].yyyy = DataElement.GetYear;
+            DeviceStatus[slot].mm = DataElement.GetMonth;
+            DeviceStatus[slot].dd = DataElement.GetDay;
+            DeviceStatus[slot].hour = DataElement.GetHour;
+            DeviceStatus[slot].min = DataElement.GetMin;
+            DeviceStatus[slot].sec = DataElement.GetSec;
+            DevNoLabelChange(slot);
         }
 
         /// <summary>

@@ -174,6 +174,23 @@ namespace ZalraTor
         }
 
         /// <summary>
+        /// Live reading on the bar chosen by the slot's SetMode: 0 peak (BarMode3), 1–5 preset
+        /// threshold (BarMode2), 6 and up both limits (BarMode1), with the value in label29.
+        /// </summary>
+        private void RealTimeView(int hdl, double Trq, double SMax, double SMin)
+        {
+            double TargetTrq = (SMax + SMin) / 2;
+            if (this.DeviceStatus[hdl].SetMode == 0)
+                this.BarMode3(Trq, SMax, SMin, TargetTrq, hdl);
+            else if (this.DeviceStatus[hdl].SetMode < 6)
+                this.BarMode2(Trq, SMax, SMin, TargetTrq, hdl);
+            else
+                this.BarMode1(Trq, SMax, SMin, TargetTrq, hdl);
+            this.label29.Text = this.FigureAlignment(Trq.ToString(), this.TrqX);
+            this.UnitChange(this.DeviceStatus[hdl].Unit);
+        }
+
+        /// <summary>
         /// Gives both limit markers a 60×20 pentagon outline whose point at (0,10) faces left,
         /// toward the bar. Label content outside the shape is clipped.
         /// </summary>
@@ -1108,11 +1125,11 @@ namespace ZalraTor
             {
                 if (strArray[1].Length > 2)
                 {
-                    // A third digit of 5 or more adds one to the first two decimals. The
-                    // leading-zero branch keeps them two wide, so the fraction "045" becomes "05".
+                    // A third digit of 5 or more adds one to the first two decimals, kept two
+                    // wide, so the fraction "045" becomes "05" and "095" becomes "10".
                     if (int.Parse(strArray[1].Substring(2, 1)) > 4)
                     {
-                        string str2 = !(strArray[1].Substring(0, 1) == "0") ? (int.Parse(strArray[1].Substring(0, 2)) + 1).ToString() : "0" + (int.Parse(strArray[1].Substring(0, 2)) + 1).ToString();
+                        string str2 = (int.Parse(strArray[1].Substring(0, 2)) + 1).ToString("00");
                         strArray[1] = str2;
                     }
                     else

@@ -47,6 +47,31 @@ namespace ZalraTor {
         private string[] TempororyRevData = new string[10];
         private string LootSet = "";
         private string BPLootSet = "";
+        //---------------------------------------------------
+        private int CommMode = 0;
+        private int RcvByteSet = 0;
+        private int RcvHexCount = 0;
+        private int DataDestruction = 0;
+        private int RcvCommand = 0;
+        private int EEPsetSerial = 0;
+        private int Polling = 0;
+        private int SendLookTimeCount = 0;
+        private int SendLookTimeCount2 = 0;
+        private int PriorityFlag = 0;
+        private int Rtrycount = 0;
+        private int SendBufCount = 0;
+        private int SendBufCount2 = 0;
+        private int AutoSearchCount = 0;
+        private int InitPortCount = 0;
+        private int DeviceCount = 0;
+        private bool SendWhiteOkFlag = false;
+        private bool HostNoGetOK = false;
+        private bool AutoSearchFlag = false;
+        private bool SaveExec = false;
+        private stDataElement DataElement;
+        private string[] CommPort;
+        private Label[] lblDeviceNo;
+        private double Nm_Spec_Trq = 0;
 
         // constructor
         public MainForm() {
@@ -111,10 +136,20 @@ namespace ZalraTor {
         }
         //---------------------------------------------------
         private void EEPROMTrqResultDisp(int hdl, double Trq, double SMax, double SMin, int loadNo) {
+            TrqResultDisp(hdl, Trq, SMax, SMin, EEPDATAElement[hdl, loadNo].Date, int.Parse(EEPDATAElement[hdl, loadNo].RcvCommand), int.Parse(EEPDATAElement[hdl, loadNo].SetMode));
+        }
+        //---------------------------------------------------
+        private void TrqResultDisp(int hdl, double Trq, double SMax, double SMin) {
+            // 新規記録はPCの時計で日時を付ける
+            TrqResultDisp(hdl, Trq, SMax, SMin, GetDate.DateData(chflg), RcvCommand, DataElement.GetSetMode);
+        }
+        //---------------------------------------------------
+        // Shows one result, live or from memory, and adds it to the result grid.
+        private void TrqResultDisp(int hdl, double Trq, double SMax, double SMin, string Date, int Command, int SetMode) {
             clSP sp = new clSP();
             string[] Buf = new string[12];
             string[] sChange = new string[3];
-            Buf[10] = EEPDATAElement[hdl, loadNo].Date;
+            Buf[10] = Date;
             // ゼロ回転時の処理
             for (int i = 0; i < 8; i++) {
                 Buf[i] = "-";
@@ -130,20 +165,20 @@ namespace ZalraTor {
             }
             // An odd RcvCommand selects one rotation-direction text and an even one selects the
             // other.
-            if (int.Parse(EEPDATAElement[hdl, loadNo].RcvCommand) % 2 == 1)
+            if (Command % 2 == 1)
                 Buf[8] = mstrListchenger[chflg].str_dataGridList[10];
             else
                 Buf[8] = mstrListchenger[chflg].str_dataGridList[11];
             textBox2.Text = Buf[8];   // 上下画面共通の回転方向表示用
             // SetMode 0 shows the peak only with no judgement. Modes 1 to 5 are threshold modes
             // judged against SMin alone. Mode 6 or more is judged against both limits.
-            if (int.Parse(EEPDATAElement[hdl, loadNo].SetMode) == 0)
+            if (SetMode == 0)
                 Buf[11] = "";
-            else if (int.Parse(EEPDATAElement[hdl, loadNo].SetMode) < 6)
+            else if (SetMode < 6)
                 Buf[11] = mstrListchenger[chflg].str_dataGridList[12] + DataElement.GetSetMode;
             else
                 Buf[11] = mstrListchenger[chflg].str_dataGridList[13];
-            if (int.Parse(EEPDATAElement[hdl, loadNo].SetMode) == 0) {
+            if (SetMode == 0) {
                 Buf[1] = FigureAlignment(Trq.ToString(), TrqX);
                 label29.Text = FigureAlignment(Buf[1], TrqX);   // 大画面にピーク値を表示
                 label30.Text = "---.--";
@@ -151,7 +186,7 @@ namespace ZalraTor {
                 label32.Text = "---.--";
                 Buf[6] = "-";
                 setJudgeDisp("");
-            } else if (int.Parse(EEPDATAElement[hdl, loadNo].SetMode) < 6) {
+            } else if (SetMode < 6) {
                 Buf[1] = FigureAlignment(Trq.ToString(), TrqX);
                 Buf[4] = FigureAlignment(SMin.ToString(), TrqX);
                 label29.Text = FigureAlignment(Buf[1], TrqX);   // 大画面にピーク値を表示
@@ -172,7 +207,7 @@ namespace ZalraTor {
                 // Direction is accepted when RcvCommand parity differs from SetMode parity.
                 // SetMode 6 accepts odd commands, so RcvCommand 3 is judged and 4 is shown as
                 // reverse rotation.
-                if ((int.Parse(EEPDATAElement[hdl, loadNo].RcvCommand) % 2 != (int.Parse(EEPDATAElement[hdl, loadNo].SetMode) + 1) % 2)) {
+                if ((Command % 2 != (SetMode + 1) % 2)) {
                     Buf[1] = FigureAlignment(Trq.ToString(), TrqX);
                     // のぞき締め機能のゼロ回転対応のため、回転方向の値番チェック
                     Buf[6] = mstrListchenger[chflg].str_dataGridList[14];
@@ -209,6 +244,11 @@ namespace ZalraTor {
             setResultGrid1(Buf[10], Buf[1], Buf[0], Buf[8], Buf[6], Buf[4], Buf[3], Buf[2], Buf[11], label34.Text);
 
             setDateDisp();
+        }
+        //---------------------------------------------------
+        private void setResultGrid1(string Time, string Trq, string ToolNo, string Turning, string Decision, string Target, string Lower, string Upper, string Mode, string Unit) {
+            gridResult1.Rows.Add(Time, Trq, ToolNo, Turning, Decision, Target, Lower, Upper, Mode, Unit);
+            gridResult1.FirstDisplayedScrollingRowIndex = gridResult1.Rows.Count - 1;   // 最新行を表示
         }
         //---------------------------------------------------
         private void SendEEP(string DevNo, string command, int No) {
@@ -644,6 +684,15 @@ namespace ZalraTor {
             UnitChange(0);
         }
         //-------------------------------------------
+        private void Chenge_Init() {
+            // [0] 日本語, [1] English
+            mstrListchenger[0].str_dataGridList = new string[] { "時刻", "トルク値", "工具番号", "方向", "判定", "目標値", "下限値", "上限値", "使用モード", "ゼロ回転", "右回し", "左回し", "プリセット", "上下限", "逆回し" };
+            mstrListchenger[0].str_otherList = new string[] { "", "", "", "工具の日時：", "", "ポートは既に開いています。", "", "", "既に起動しています。" };
+            mstrListchenger[1].str_dataGridList = new string[] { "Time", "Torque", "Tool No", "Turning", "Decision", "Target", "Lower", "Upper", "Mode", "Zero rotation", "Right", "Left", "Preset", "Upper/Lower", "Reverse" };
+            mstrListchenger[1].str_otherList = new string[] { "", "", "", "Tool date: ", "", "The port is already open.", "", "", "Already running." };
+            QuitCheckForm.QuitLangCheng(chflg);
+        }
+        //-------------------------------------------
         private bool MasterLootLoad() {
             string path = Application.StartupPath;
             path = Path.GetDirectoryName(path);
@@ -794,6 +843,28 @@ namespace ZalraTor {
                 MainForm_Close();
             }
         }
+        //-------------------------------------------
+        private void FileSave(int Mode, int hdl) {
+            // 本日のファイル (yyyyMMdd.csv) を実行ファイルと同じフォルダに書き直す
+            string path = Path.Combine(Application.StartupPath, GetDate.DateData(3) + ".csv");
+            try {
+                using (StreamWriter sw = new StreamWriter(path, false, Encode)) {
+                    sw.Write(chflg == 1 ? DefText_Eng : DefText);
+                    foreach (DataGridViewRow row in gridResult1.Rows) {
+                        string[] Line = new string[9];
+                        for (int i = 0; i < 9; i++) {
+                            Line[i] = row.Cells[i].Value + "";
+                        }
+                        sw.Write(string.Join(",", Line) + "\r\n");
+                    }
+                }
+                SaveExec = true;
+            }
+            catch (Exception ex) {
+                MessageBox.Show("データを保存できません。\r\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SaveExec = false;
+            }
+        }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
             // While closeflag is set, every close request is cancelled and routed to the quit
@@ -855,6 +926,7 @@ namespace ZalraTor {
         }
 
         private void button10_Click(object sender, EventArgs e) {
+            TimerFm.Show();
         }
 
         private void button11_Click(object sender, EventArgs e) {
