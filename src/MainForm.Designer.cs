@@ -598,7 +598,7 @@ namespace ZalraTor
 			// 
 			// LvBar3
 			// 
-			this.LvBar3.BackColor = System.Drawing.Color.MistyRose;
+			this.LvBar3.BackColor = System.Drawing.Color.LightPink;
 			this.LvBar3.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(128)));
 			this.LvBar3.Location = new System.Drawing.Point(40, 90);
 			this.LvBar3.Name = "LvBar3";
@@ -608,7 +608,7 @@ namespace ZalraTor
 			// 
 			// LvBar2
 			// 
-			this.LvBar2.BackColor = System.Drawing.Color.Honeydew;
+			this.LvBar2.BackColor = System.Drawing.Color.LightGreen;
 			this.LvBar2.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(128)));
 			this.LvBar2.Location = new System.Drawing.Point(40, 150);
 			this.LvBar2.Name = "LvBar2";
@@ -618,7 +618,7 @@ namespace ZalraTor
 			// 
 			// LvBar1
 			// 
-			this.LvBar1.BackColor = System.Drawing.Color.LightYellow;
+			this.LvBar1.BackColor = System.Drawing.Color.Khaki;
 			this.LvBar1.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(128)));
 			this.LvBar1.Location = new System.Drawing.Point(40, 246);
 			this.LvBar1.Name = "LvBar1";
