@@ -11,11 +11,6 @@ namespace ZalraTor.Tests
 {
     public class JobTests
     {
-        internal static string SavedFile()
-        {
-            return Path.Combine(Application.StartupPath, DateTime.Now.ToString("yyyyMMdd") + ".csv");
-        }
-
         private static string HostNumber(Harness h)
         {
             return string.Concat(Enumerable.Range(0, 8).Select(i => h.Text("lblHostNo" + i)));
@@ -165,9 +160,9 @@ namespace ZalraTor.Tests
                 h.Receive(Harness.Result("43", "5000", "4000", "4500", 6));
                 foreach (string button in new[] { "btnDataSave", "button2", "button3", "button5" })
                 {
-                    File.Delete(SavedFile());
+                    File.Delete(Harness.SavedFile);
                     h.Click(button);
-                    string[] lines = File.ReadAllLines(SavedFile(), Encoding.GetEncoding(932));
+                    string[] lines = File.ReadAllLines(Harness.SavedFile, Encoding.GetEncoding(932));
                     Assert.Equal(2, lines.Length);
                     Assert.Equal(MainForm.DefText.TrimEnd(), lines[0]);
                     Assert.EndsWith(",45.00,D12345,右回し,OK,45.00,40.00,50.00,上下限", lines[1]);
@@ -257,6 +252,7 @@ namespace ZalraTor.Tests
                 finally
                 {
                     running.Kill();
+                    File.Delete(copy);
                     MainForm.closeflag = true;
                 }
             }

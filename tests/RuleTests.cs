@@ -288,7 +288,7 @@ namespace ZalraTor.Tests
                 h.Receive(Harness.Result("43", "5000", "4000", "4500", 6));
                 h.Click("btnDataSave");
                 h.Click("btnDataSave");
-                Assert.Equal(2, File.ReadAllLines(JobTests.SavedFile()).Length);
+                Assert.Equal(2, File.ReadAllLines(Harness.SavedFile).Length);
             }
         }
 
@@ -297,10 +297,10 @@ namespace ZalraTor.Tests
         {
             using (Harness h = new Harness())
             {
-                File.Delete(JobTests.SavedFile());
+                File.Delete(Harness.SavedFile);
                 h.Click("button4");
                 Harness.Click(Harness.Get<Button>(h.Get<QuitForm>("QuitCheckForm"), "btnYes"));
-                Assert.True(File.Exists(JobTests.SavedFile()));
+                Assert.True(File.Exists(Harness.SavedFile));
                 Assert.True(h.Form.IsDisposed);
             }
         }
@@ -308,7 +308,7 @@ namespace ZalraTor.Tests
         [Fact]
         public void YesStaysOpenWhenTheSaveFails()
         {
-            string file = JobTests.SavedFile();
+            string file = Harness.SavedFile;
             File.Delete(file);
             Directory.CreateDirectory(file);
             try
