@@ -122,6 +122,7 @@ namespace ZalraTor
 			this.panel4.Name = "panel4";
 			this.panel4.Size = new System.Drawing.Size(240, 120);
 			this.panel4.TabIndex = 0;
+			this.panel4.Visible = false;
 			// 
 			// btnHostNo
 			// 

@@ -21,6 +21,7 @@ namespace ZalraTor.Tests
         {
             using (Harness h = new Harness())
             {
+                h.Click("button7");
                 Assert.Equal("12456784", HostNumber(h));
             }
         }
@@ -30,6 +31,7 @@ namespace ZalraTor.Tests
         {
             using (Harness h = new Harness())
             {
+                h.Click("button7");
                 h.Click("btnComm");
                 Assert.Equal("--------", HostNumber(h));
                 Harness.Pump(() => HostNumber(h) == "12456784");
@@ -195,10 +197,11 @@ namespace ZalraTor.Tests
                     h.Click(pick.Item1);
                     Assert.Equal(new[] { pick.Item2 }, panels.Where(p => h.Get<Panel>(p).Visible));
                 }
-                h.Click("btnHostNo");
                 Assert.False(h.Get<Panel>("panel4").Visible);
                 h.Click("button7");
                 Assert.True(h.Get<Panel>("panel4").Visible);
+                h.Click("btnHostNo");
+                Assert.False(h.Get<Panel>("panel4").Visible);
             }
         }
 
