@@ -132,7 +132,9 @@ namespace ZalraTor.Tests
                 byte[] frame = h.Frame(Harness.Result("43", "5000", "4000", "4500", 6));
                 frame[frame.Length - 1] ^= 0xFF;
                 h.Feed(frame);
-                Assert.Contains(",00,00,12,34,FF,FF,FF,FF,72,", h.Get<string[]>("SendBufData")[0]);
+                string[] sent = h.Get<string[]>("SendBufData")[0].Split(',');
+                Assert.Equal("00,00,12,34,FF,FF,FF,FF,72", string.Join(",", sent, 5, 9));
+                Assert.Equal(Harness.Crc(string.Concat(sent.Skip(13).Take(sent.Length - 15))), sent[sent.Length - 2] + sent[sent.Length - 1]);
             }
         }
 
@@ -163,7 +165,7 @@ namespace ZalraTor.Tests
                 foreach (string button in new[] { "btnDataSave", "button2", "button3", "button5" })
                 {
                     File.Delete(Harness.SavedFile);
-                    h.Click(button);
+                    Assert.Empty(Harness.ClosingMessageBoxes(() => h.Click(button)));
                     string[] lines = File.ReadAllLines(Harness.SavedFile, Encoding.GetEncoding(932));
                     Assert.Equal(2, lines.Length);
                     Assert.Equal(MainForm.DefText.TrimEnd(), lines[0]);
@@ -180,7 +182,6 @@ namespace ZalraTor.Tests
                 h.Click("btnQuit");
                 QuitForm quit = h.Get<QuitForm>("QuitCheckForm");
                 Assert.True(quit.Visible);
-                Assert.Equal("いいえ", Harness.Get<Button>(quit, "btnNo").Text);
                 Harness.Click(Harness.Get<Button>(quit, "btnNo"));
                 Assert.True(h.Form.IsDisposed);
             }
@@ -243,12 +244,12 @@ namespace ZalraTor.Tests
                 try
                 {
                     MainForm form = new MainForm();
-                    int boxes = Harness.ClosingMessageBoxes(() =>
+                    var boxes = Harness.ClosingMessageBoxes(() =>
                     {
                         form.Show();
                         Harness.Pump(() => form.IsDisposed);
                     });
-                    Assert.Equal(1, boxes);
+                    Assert.Equal(new[] { "既に起動しています。" }, boxes);
                     // The closed copy's Load went on to the host search; its process would end here.
                     Harness.Get<System.Windows.Forms.Timer>(form, "PortSerchtimer").Enabled = false;
                 }

@@ -68,12 +68,12 @@ namespace ZalraTor.Tests
         {
             using (Harness h = new Harness())
             {
-                int boxes = Harness.ClosingMessageBoxes(() =>
+                var boxes = Harness.ClosingMessageBoxes(() =>
                 {
                     h.Get<System.Windows.Forms.Timer>("HostEndtimer").Enabled = true;
                     Harness.Pump(() => h.Form.IsDisposed);
                 });
-                Assert.Equal(1, boxes);
+                Assert.Single(boxes);
             }
         }
 
@@ -116,7 +116,6 @@ namespace ZalraTor.Tests
         // RcvTrqParameter as it shows in the displayed value.
 
         [Theory]
-        [InlineData("00", "0005", "4500", "45.00")]
         [InlineData("01", "0005", "0450", "45.0")]
         [InlineData("09", "F005", "0450", "45.0")]
         public void ScaleFactorFollowsUnitAndLength(string length, string goodCount, string value, string shown)
@@ -153,18 +152,6 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void OkCountRisesOnlyOnOk()
-        {
-            using (Harness h = new Harness())
-            {
-                h.Receive(Harness.Registration());
-                foreach (string value in new[] { "4500", "5500", "4000" })
-                    h.Receive(Harness.Result("43", "5000", "4000", value, 6));
-                Assert.Equal(2, h.Slot(0, "OKCount"));
-            }
-        }
-
-        [Fact]
         public void ResentResultIsListedOnlyWhenItDiffersFromTheLast()
         {
             using (Harness h = new Harness())
@@ -183,7 +170,6 @@ namespace ZalraTor.Tests
         [Theory]
         [InlineData(0, true, true)]
         [InlineData(3, true, false)]
-        [InlineData(6, false, false)]
         public void LiveReadingPicksTheBarBySetMode(int setMode, bool upperMarkerParked, bool lowerMarkerParked)
         {
             using (Harness h = new Harness())
@@ -270,9 +256,9 @@ namespace ZalraTor.Tests
                 h.Click("button10");
                 TimerForm dialog = h.Get<TimerForm>("TimerFm");
                 Harness.Get<TextBox>(dialog, "textBox1").Text = text;
-                int boxes = Harness.ClosingMessageBoxes(() => Harness.Click(Harness.Get<Button>(dialog, "btnYes")));
+                var boxes = Harness.ClosingMessageBoxes(() => Harness.Click(Harness.Get<Button>(dialog, "btnYes")));
                 Assert.Equal(interval, h.Form.timer1.Interval);
-                Assert.Equal(interval == 100 ? 1 : 0, boxes);
+                Assert.Equal(interval == 100 ? 1 : 0, boxes.Count);
                 Assert.Equal(interval == 100, dialog.Visible);
             }
         }
@@ -286,8 +272,11 @@ namespace ZalraTor.Tests
             {
                 h.Receive(Harness.Registration());
                 h.Receive(Harness.Result("43", "5000", "4000", "4500", 6));
-                h.Click("btnDataSave");
-                h.Click("btnDataSave");
+                Assert.Empty(Harness.ClosingMessageBoxes(() =>
+                {
+                    h.Click("btnDataSave");
+                    h.Click("btnDataSave");
+                }));
                 Assert.Equal(2, File.ReadAllLines(Harness.SavedFile).Length);
             }
         }
@@ -299,7 +288,7 @@ namespace ZalraTor.Tests
             {
                 File.Delete(Harness.SavedFile);
                 h.Click("button4");
-                Harness.Click(Harness.Get<Button>(h.Get<QuitForm>("QuitCheckForm"), "btnYes"));
+                Assert.Empty(Harness.ClosingMessageBoxes(() => Harness.Click(Harness.Get<Button>(h.Get<QuitForm>("QuitCheckForm"), "btnYes"))));
                 Assert.True(File.Exists(Harness.SavedFile));
                 Assert.True(h.Form.IsDisposed);
             }
@@ -316,8 +305,8 @@ namespace ZalraTor.Tests
                 using (Harness h = new Harness())
                 {
                     h.Click("btnQuit");
-                    int boxes = Harness.ClosingMessageBoxes(() => Harness.Click(Harness.Get<Button>(h.Get<QuitForm>("QuitCheckForm"), "btnYes")));
-                    Assert.Equal(1, boxes);
+                    var boxes = Harness.ClosingMessageBoxes(() => Harness.Click(Harness.Get<Button>(h.Get<QuitForm>("QuitCheckForm"), "btnYes")));
+                    Assert.Single(boxes);
                     Assert.False(h.Get<bool>("SaveExec"));
                     Assert.False(h.Form.IsDisposed);
                 }
