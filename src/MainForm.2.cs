@@ -789,6 +789,11 @@ namespace ZalraTor
                     DeviceStatus[index].min = DeviceStatus[index + 1].min;
                     DeviceStatus[index].sec = DeviceStatus[index + 1].sec;
                     DeviceStatus[index].Direction = DeviceStatus[index + 1].Direction;
+                    DeviceStatus[index].Preset1 = DeviceStatus[index + 1].Preset1;
+                    DeviceStatus[index].Preset2 = DeviceStatus[index + 1].Preset2;
+                    DeviceStatus[index].Preset3 = DeviceStatus[index + 1].Preset3;
+                    DeviceStatus[index].Preset4 = DeviceStatus[index + 1].Preset4;
+                    DeviceStatus[index].Preset5 = DeviceStatus[index + 1].Preset5;
                     DeviceStatus[index].Rec = DeviceStatus[index + 1].Rec;
                     DeviceStatus[index].AcquisitionLimit = DeviceStatus[index + 1].AcquisitionLimit;
                     DeviceStatus[index].ClearNextOperation = DeviceStatus[index + 1].ClearNextOperation;

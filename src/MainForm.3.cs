@@ -199,9 +199,9 @@ namespace ZalraTor
             DateTime date_info = DateTime.Now;
             string[] buf00 = new string[7];
 
-            // Mode 0 yields "yyyy年MM月dd日 HH時mm分ss秒", mode 2 yields "yyyy:MM:dd HH:mm:ss" and mode
-            // 3 yields "yyyyMMdd". A mode not listed falls back to DateTime.ToString() in the
-            // current culture.
+            // Mode 0 yields "yyyy年MM月dd日 HH時mm分ss秒", mode 1 "yyyy/MM/dd HH:mm:ss", mode 2
+            // "yyyy:MM:dd HH:mm:ss" and mode 3 "yyyyMMdd". A mode not listed falls back to
+            // DateTime.ToString() in the current culture.
             if (FormatMode == 0)
             {
                 buf00[0] = "";
@@ -268,7 +268,7 @@ namespace ZalraTor
                 }
                 else
                 {
-                    buf00[2] = date_info.Month.ToString();
+                    buf00[2] = date_info.Month.ToString() + "/";
                 }
                 if (date_info.Day.ToString().Length == 1)
                 {
@@ -285,7 +285,7 @@ namespace ZalraTor
                 }
                 else
                 {
-                    buf00[4] = date_info.Hour.ToString();
+                    buf00[4] = date_info.Hour.ToString() + ":";
                 }
                 if (date_info.Minute.ToString().Length == 1)
                 {
@@ -297,11 +297,11 @@ namespace ZalraTor
                 }
                 if (date_info.Second.ToString().Length == 1)
                 {
-                    buf00[6] = "0" + date_info.Second.ToString() + ":";
+                    buf00[6] = "0" + date_info.Second.ToString();
                 }
                 else
                 {
-                    buf00[6] = date_info.Second.ToString() + ":";
+                    buf00[6] = date_info.Second.ToString();
                 }
                 // 年月日を連結
                 for (int i = 1; i < 4; i++)
@@ -543,9 +543,9 @@ namespace ZalraTor
 
             if (Dec > 0x0fff)
             {
-                buf00[0] = Dec / 16;
-                buf00[1] = Dec % 16;
-                buf00[2] = buf00[0] / 16;
+                buf00[0] = Dec / 256;
+                buf00[1] = buf00[0] / 16;
+                buf00[2] = Dec % 256;
                 buf00[3] = buf00[0] % 16;
                 buf00[4] = buf00[2] / 16;
                 buf00[5] = buf00[2] % 16;
@@ -554,8 +554,8 @@ namespace ZalraTor
             {
                 buf00[0] = 0;
                 buf00[1] = 0;
-                buf00[2] = Dec / 16;
-                buf00[3] = Dec % 16;
+                buf00[2] = Dec % 256;
+                buf00[3] = Dec / 256;
                 buf00[4] = buf00[2] / 16;
                 buf00[5] = buf00[2] % 16;
             }

@@ -125,7 +125,7 @@ namespace ZalraTor
             {
                 this.trqbar1.Height = 180;
                 this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height);
-                this.trqbar2.Height = 120;
+                this.trqbar2.Size = new Size(this.LvBar3.Size.Width, 120);
                 this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height - this.trqbar2.Height);
             }
             // The upper marker is parked at the origin because this mode shows no upper limit.

@@ -215,7 +215,7 @@ namespace ZalraTor {
                     label30.Text = "---.--";
                     label31.Text = "---.--";
                     label32.Text = "---.--";
-                    setJudgeDisp("逆回し");
+                    setJudgeDisp(mstrListchenger[chflg].str_dataGridList[14]);
                 } else {
                     // Both limits are inclusive, and OKCount increases only for an OK result.
                     if ((SMin <= Trq) && (Trq <= SMax)) {
@@ -667,6 +667,7 @@ namespace ZalraTor {
                 // into the quit dialog.
                 closeflag = false;
                 Close();
+                return;
             }
             this.Text = AppName;
             QuitCheckForm.Owner = this;
@@ -818,6 +819,7 @@ namespace ZalraTor {
             panel1.Visible = true;
             panel2.Visible = false;
             panel3.Visible = false;
+            panel6.Visible = false;
             for (int i = 0; i < 10; i++) {
                 // ToolNo "00" marks an empty slot, shown blank in regular type. Other slots show
                 // the tool serial in bold.

@@ -114,11 +114,11 @@ namespace ZalraTor
 
 		private void QuitForm_Load(object sender, System.EventArgs e)
 		{
-			this.Text = MainForm.AppName;
 			// QuitLangCheng may already have built the tables before the first Show; the flag
 			// keeps them from being built twice.
 			if(Q_open_flg == false)
 			{
+				this.Text = MainForm.AppName;
 				Q_init();
 				QuitLangCheng(MainForm.chflg);
 				Q_open_flg = true;

@@ -250,8 +250,8 @@ namespace ZalraTor.Tests
                         Harness.Pump(() => form.IsDisposed);
                     });
                     Assert.Equal(new[] { "既に起動しています。" }, boxes);
-                    // The closed copy's Load went on to the host search; its process would end here.
-                    Harness.Get<System.Windows.Forms.Timer>(form, "PortSerchtimer").Enabled = false;
+                    // The closed copy's Load stops before the host search.
+                    Assert.False(Harness.Get<System.Windows.Forms.Timer>(form, "PortSerchtimer").Enabled);
                 }
                 finally
                 {

@@ -109,6 +109,7 @@ namespace ZalraTor.Tests
                 Assert.Equal("00000000", h.Slot(9, "SerialNo"));
                 Assert.Equal(new[] { 0, 5, 0 }, h.Get<int[]>("EEPROM_Count").Take(3));
                 Assert.Equal(new[] { "D12345", "D12345", "" }, new[] { "SetTool1", "SetTool2", "SetTool3" }.Select(h.Text));
+                Assert.Equal(new[] { "1000", "2000", "3000", "4000", "5000" }, Enumerable.Range(1, 5).Select(i => h.Slot(1, "Preset" + i)));
                 Assert.Equal(2, h.Get<int>("DeviceCount"));
             }
         }
@@ -148,6 +149,26 @@ namespace ZalraTor.Tests
                 h.Receive(Harness.Result(command, "5000", "4000", value, setMode));
                 Assert.Equal(judge, h.Text("lblBigJudge"));
                 Assert.Equal(judge != "", h.Get<Label>("lblBigJudge").Visible);
+            }
+        }
+
+        [Fact]
+        public void EnglishResultIsDatedWithSlashesAndColons()
+        {
+            MainForm.chflg = 1;
+            try
+            {
+                using (Harness h = new Harness())
+                {
+                    h.Receive(Harness.Registration());
+                    string before = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
+                    h.Receive(Harness.Result("43", "5000", "4000", "4500", 6));
+                    Assert.Contains((string)h.Rows[0].Cells[0].Value, new[] { before, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") });
+                }
+            }
+            finally
+            {
+                MainForm.chflg = 0;
             }
         }
 
@@ -201,6 +222,17 @@ namespace ZalraTor.Tests
             }
         }
 
+        [Fact]
+        public void GreenBarComesBackAfterALowReading()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Call("BarMode2", 10.0, 100.0, 50.0, 75.0, 0);
+                h.Call("BarMode2", 100.0, 100.0, 50.0, 75.0, 0);
+                Assert.Equal(new Size(h.Get<Label>("LvBar3").Width, 120), h.Get<Label>("trqbar2").Size);
+            }
+        }
+
         // The memory download.
 
         [Fact]
@@ -226,6 +258,17 @@ namespace ZalraTor.Tests
                 Assert.Contains(",42,00,01,", h.Get<string[]>("SendBufData2")[2]);
                 Assert.Null(h.Get<string[]>("SendBufData")[0]);
             }
+        }
+
+        // clDectoHex, which numbers the frames the PC sends.
+
+        [Theory]
+        [InlineData(0x123, "0123")]
+        [InlineData(0x1234, "1234")]
+        public void HexDigitsComeMostSignificantFirst(int value, string hex)
+        {
+            object converter = Activator.CreateInstance(typeof(MainForm).Assembly.GetType("ZalraTor.clDectoHex"));
+            Assert.Equal(hex, Harness.CallOn(converter, "DectoHex", value, 4));
         }
 
         // FigureAlignment(double).
