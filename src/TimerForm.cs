@@ -36,7 +36,7 @@ namespace ZalraTor
 		}
 			#region フォーム
 		// 閉じるとき
-		private void QuitForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		private void TimerForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// As in QuitForm, while closeflag is true the close becomes a hide so the same
 			// instance can be shown again.
@@ -163,7 +163,7 @@ namespace ZalraTor
 			this.MaximizeBox = false;
 			this.Name = "TimerForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.QuitForm_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TimerForm_FormClosing);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
