@@ -90,7 +90,7 @@ namespace ZalraTor
 			this.btnQuit = new System.Windows.Forms.Button();
 			this.serialPort1 = new System.IO.Ports.SerialPort(this.components);
 			this.Sendtimer = new System.Windows.Forms.Timer(this.components);
-			this.PortSerchtimer = new System.Windows.Forms.Timer(this.components);
+			this.PortSearchtimer = new System.Windows.Forms.Timer(this.components);
 			this.HostEndtimer = new System.Windows.Forms.Timer(this.components);
 			this.EEPROM = new System.Windows.Forms.Timer(this.components);
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
@@ -898,10 +898,10 @@ namespace ZalraTor
 			this.Sendtimer.Interval = 1;
 			this.Sendtimer.Tick += new System.EventHandler(this.Sendtimer_Tick);
 			// 
-			// PortSerchtimer
+			// PortSearchtimer
 			// 
-			this.PortSerchtimer.Interval = 500;
-			this.PortSerchtimer.Tick += new System.EventHandler(this.PortSerchtimer_Tick);
+			this.PortSearchtimer.Interval = 500;
+			this.PortSearchtimer.Tick += new System.EventHandler(this.PortSearchtimer_Tick);
 			// 
 			// HostEndtimer
 			// 
@@ -1032,7 +1032,7 @@ namespace ZalraTor
 		private System.Windows.Forms.Button btnQuit;
 		private System.IO.Ports.SerialPort serialPort1;
 		private System.Windows.Forms.Timer Sendtimer;
-		private System.Windows.Forms.Timer PortSerchtimer;
+		private System.Windows.Forms.Timer PortSearchtimer;
 		private System.Windows.Forms.Timer HostEndtimer;
 		private System.Windows.Forms.Timer EEPROM;
 		public System.Windows.Forms.Timer timer1;

@@ -111,7 +111,7 @@ namespace ZalraTor
                     {
                         case 1:
                         case 2:
-                            SendWhiteOkFlag = false;
+                            SendWaitOkFlag = false;
                             switch (CommMode)
                             {
                                 case 0:
@@ -196,7 +196,7 @@ namespace ZalraTor
                                     TrqResultDisp(deviceIndex, TData[0], TData[1], TData[2]);
                                     // Keeps the accepted frame so the resend cases (16–19) and
                                     // case 13 can compare against it.
-                                    TempororyRevData[deviceIndex] = RcvHexData;
+                                    TemporaryRevData[deviceIndex] = RcvHexData;
                                 }
                             }
                             RcvHexData = "";
@@ -220,7 +220,7 @@ namespace ZalraTor
                 };
                                 DeviceStatus[deviceIndex].GoodCount = DataElement.GetGoodCount;
                                 EEPROM_BackUpFileSave(deviceIndex, numArray[0], numArray[1], numArray[2]);
-                                TempororyRevData[deviceIndex] = RcvHexData;
+                                TemporaryRevData[deviceIndex] = RcvHexData;
                                 EEPROM_BackUpFlag[deviceIndex] = false;
                                 // The record index runs from 0 to count−1. On the last record all
                                 // buffered records are shown, and the counters are cleared before
@@ -251,7 +251,7 @@ namespace ZalraTor
                             if (deviceIndex != 100)
                             {
                                 SendLookTimeCount2 = 0;
-                                TempororyRevData[deviceIndex] = RcvHexData;
+                                TemporaryRevData[deviceIndex] = RcvHexData;
                                 // Polling rises by at most one per header and never past 11.
                                 if (Polling < 11)
                                     ++Polling;
@@ -275,9 +275,9 @@ namespace ZalraTor
                             // The next step depends on the command of the last stored frame:
                             // result frames ("43"/"63") get a time value, memory frames
                             // ("50"/"70") get the current record requested again.
-                            if (TempororyRevData[deviceIndex].Substring(26, 2) == "43" || TempororyRevData[deviceIndex].Substring(26, 2) == "63")
+                            if (TemporaryRevData[deviceIndex].Substring(26, 2) == "43" || TemporaryRevData[deviceIndex].Substring(26, 2) == "63")
                                 sendTimeValue(DeviceStatus[deviceIndex].SerialNo);
-                            else if (TempororyRevData[deviceIndex].Substring(26, 2) == "50" || TempororyRevData[deviceIndex].Substring(26, 2) == "70")
+                            else if (TemporaryRevData[deviceIndex].Substring(26, 2) == "50" || TemporaryRevData[deviceIndex].Substring(26, 2) == "70")
                                 SendEEP(DataElement.GetSerial, "42", EEPROM_RcvCount[deviceIndex]);
                             break;
                         case 16:
@@ -285,7 +285,7 @@ namespace ZalraTor
                             // differ from the frame last stored for this slot; an identical repeat
                             // falls through and is ignored. This needs a stored frame of at least
                             // 68 characters for the slot, or Substring throws.
-                            if (deviceIndex != 100 && TempororyRevData[deviceIndex].Substring(28, 40) != RcvHexData.Substring(28, 40))
+                            if (deviceIndex != 100 && TemporaryRevData[deviceIndex].Substring(28, 40) != RcvHexData.Substring(28, 40))
                             {
                                 RcvCommand = 5;
                                 // Rewrites the command byte at characters 26–27 to the plain code
@@ -299,7 +299,7 @@ namespace ZalraTor
                             else
                                 break;
                         case 17:
-                            if (deviceIndex != 100 && TempororyRevData[deviceIndex].Substring(28, 40) != RcvHexData.Substring(28, 40))
+                            if (deviceIndex != 100 && TemporaryRevData[deviceIndex].Substring(28, 40) != RcvHexData.Substring(28, 40))
                             {
                                 RcvCommand = 6;
                                 RcvHexData = RcvHexData.Substring(0, 26) + "63" + RcvHexData.Substring(28, RcvHexData.Length - 28);
@@ -309,7 +309,7 @@ namespace ZalraTor
                             else
                                 break;
                         case 18:
-                            if (deviceIndex != 100 && TempororyRevData[deviceIndex].Substring(28, 40) != RcvHexData.Substring(28, 40))
+                            if (deviceIndex != 100 && TemporaryRevData[deviceIndex].Substring(28, 40) != RcvHexData.Substring(28, 40))
                             {
                                 RcvCommand = 7;
                                 RcvHexData = RcvHexData.Substring(0, 26) + "50" + RcvHexData.Substring(28, RcvHexData.Length - 28);
@@ -319,7 +319,7 @@ namespace ZalraTor
                             else
                                 break;
                         case 19:
-                            if (deviceIndex != 100 && TempororyRevData[deviceIndex].Substring(28, 40) != RcvHexData.Substring(28, 40))
+                            if (deviceIndex != 100 && TemporaryRevData[deviceIndex].Substring(28, 40) != RcvHexData.Substring(28, 40))
                             {
                                 RcvCommand = 8;
                                 RcvHexData = RcvHexData.Substring(0, 26) + "70" + RcvHexData.Substring(28, RcvHexData.Length - 28);
@@ -342,7 +342,7 @@ namespace ZalraTor
                             break;
                         case 0:
                             if (deviceIndex != 100)
-                                DeviecePowerOFF(deviceIndex);
+                                DevicePowerOFF(deviceIndex);
                             RcvHexData = "";
                             break;
                         case 10:
@@ -362,8 +362,8 @@ namespace ZalraTor
                     for (int index2 = 0; index2 < SendBufData.Length; ++index2)
                         SendBufData[index2] = null;
                     SendBufCount = 0;
-                    SendWhiteOkFlag = false;
-                    PortSerchtimer.Enabled = false;
+                    SendWaitOkFlag = false;
+                    PortSearchtimer.Enabled = false;
                     // Each hex digit at characters 72, 73 and 75–79 becomes one decimal entry.
                     // Character 74 is skipped, and entries 2–6 come from 75–79.
                     strHostNo[0] = hexConverter.HextoDec(RcvHexData.Substring(72, 1)).ToString();
@@ -385,7 +385,7 @@ namespace ZalraTor
                     // queue.
                     if (PriorityFlag == 2)
                         PriorityFlag = 3;
-                    if (0 < Rtrycount)
+                    if (0 < Retrycount)
                     {
                         if (PriorityFlag == 1)
                         {
@@ -398,7 +398,7 @@ namespace ZalraTor
                                 if (DeviceStatus[index2].SerialNo == serial)
                                     deviceIndex = index2;
                             }
-                            if (deviceIndex != 100 && (TempororyRevData[deviceIndex].Substring(26, 2) == "43" || TempororyRevData[deviceIndex].Substring(26, 2) == "63"))
+                            if (deviceIndex != 100 && (TemporaryRevData[deviceIndex].Substring(26, 2) == "43" || TemporaryRevData[deviceIndex].Substring(26, 2) == "63"))
                             {
                                 // Searches from the bottom, so only the newest row for this tool
                                 // serial is removed.
@@ -427,14 +427,14 @@ namespace ZalraTor
                             if (0 < Polling)
                                 --Polling;
                         }
-                        Rtrycount = 0;
+                        Retrycount = 0;
                         PriorityFlag = 0;
                     }
-                    // The first such frame after Rtrycount reaches 0 only arms the counter and
+                    // The first such frame after Retrycount reaches 0 only arms the counter and
                     // pops nothing. After that, every one pops a queue head, resets the counter
                     // and leaves it at 1 again.
-                    ++Rtrycount;
-                    SendWhiteOkFlag = false;
+                    ++Retrycount;
+                    SendWaitOkFlag = false;
                     RcvHexData = "";
                     break;
                 case 13:
@@ -455,7 +455,7 @@ namespace ZalraTor
                     }
                     SendLookTimeCount = 0;
                     PriorityFlag = 0;
-                    SendWhiteOkFlag = false;
+                    SendWaitOkFlag = false;
                     RcvHexData = "";
                     break;
             }
@@ -609,13 +609,13 @@ namespace ZalraTor
                 // In this layout length and good count are decimal, while the result layout reads
                 // good count as hex.
                 DataElement.GetGoodCount = int.Parse(RcvHexData.Substring(70, 4));
-                // Bit 0 Rec, 1 AcquisitionLimit, 2 ClearNextOperation, 3–4 MeasuremertMode, 5
+                // Bit 0 Rec, 1 AcquisitionLimit, 2 ClearNextOperation, 3–4 MeasurementMode, 5
                 // Buzzer, 6–7 OperationMode. For example, 0xB5 gives 1, 0, 1, 2, 1, 2.
                 int settingBits = Convert.ToInt32(RcvHexData.Substring(74, 2), 16);
                 DataElement.GetRec = settingBits & 1;
                 DataElement.GetAcquisitionLimit = (settingBits & 2) >> 1;
                 DataElement.GetClearNextOperation = (settingBits & 4) >> 2;
-                DataElement.GetMeasuremertMode = (settingBits & 24) >> 3;
+                DataElement.GetMeasurementMode = (settingBits & 24) >> 3;
                 DataElement.GetBuzzer = (settingBits & 32) >> 5;
                 DataElement.GetOperationMode = (settingBits & 192) >> 6;
                 DataElement.GetClrTime = Convert.ToInt32(RcvHexData.Substring(76, 1), 16);
@@ -683,8 +683,8 @@ namespace ZalraTor
             DeviceStatus[slot].RxOK = true;
             DeviceStatus[slot].LengthMode = DataElement.GetLength;
             DeviceStatus[slot].Unit = DataElement.GetUnit;
-            DeviceStatus[slot].MaxTrq = MaxTrqVlaue(DataElement.GetLength, DataElement.GetUnit);
-            DeviceStatus[slot].MinTrq = MinTrqVlaue(DataElement.GetLength, DataElement.GetUnit);
+            DeviceStatus[slot].MaxTrq = MaxTrqValue(DataElement.GetLength, DataElement.GetUnit);
+            DeviceStatus[slot].MinTrq = MinTrqValue(DataElement.GetLength, DataElement.GetUnit);
             DeviceStatus[slot].GoodCount = DataElement.GetGoodCount;
             DeviceStatus[slot].Preset1 = DataElement.GetPreset1;
             DeviceStatus[slot].Preset2 = DataElement.GetPreset2;
@@ -694,7 +694,7 @@ namespace ZalraTor
             DeviceStatus[slot].Rec = DataElement.GetRec;
             DeviceStatus[slot].AcquisitionLimit = DataElement.GetAcquisitionLimit;
             DeviceStatus[slot].ClearNextOperation = DataElement.GetClearNextOperation;
-            DeviceStatus[slot].MeasuremertMode = DataElement.GetMeasuremertMode;
+            DeviceStatus[slot].MeasurementMode = DataElement.GetMeasurementMode;
             DeviceStatus[slot].Buzzer = DataElement.GetBuzzer;
             DeviceStatus[slot].OperationMode = DataElement.GetOperationMode;
             DeviceStatus[slot].ClrTime = DataElement.GetClrTime;
@@ -713,7 +713,7 @@ namespace ZalraTor
         /// Removes a wrench slot and shifts the later slots down. The shift runs before
         /// EEPROM_PowerOFF and DevNoLabelChange.
         /// </summary>
-        private void DeviecePowerOFF(int workserial)
+        private void DevicePowerOFF(int workserial)
         {
             // Only a registered slot from a checksum-valid frame is cleared.
             if (DeviceStatus[workserial].RxOK && DataElement.GetCheckSum)
@@ -752,7 +752,7 @@ namespace ZalraTor
                 DeviceStatus[workserial].Rec = 0;
                 DeviceStatus[workserial].AcquisitionLimit = 0;
                 DeviceStatus[workserial].ClearNextOperation = 0;
-                DeviceStatus[workserial].MeasuremertMode = 0;
+                DeviceStatus[workserial].MeasurementMode = 0;
                 DeviceStatus[workserial].Buzzer = 0;
                 DeviceStatus[workserial].OperationMode = 0;
                 DeviceStatus[workserial].ClrTime = 0;
@@ -797,7 +797,7 @@ namespace ZalraTor
                     DeviceStatus[index].Rec = DeviceStatus[index + 1].Rec;
                     DeviceStatus[index].AcquisitionLimit = DeviceStatus[index + 1].AcquisitionLimit;
                     DeviceStatus[index].ClearNextOperation = DeviceStatus[index + 1].ClearNextOperation;
-                    DeviceStatus[index].MeasuremertMode = DeviceStatus[index + 1].MeasuremertMode;
+                    DeviceStatus[index].MeasurementMode = DeviceStatus[index + 1].MeasurementMode;
                     DeviceStatus[index].Buzzer = DeviceStatus[index + 1].Buzzer;
                     DeviceStatus[index].OperationMode = DeviceStatus[index + 1].OperationMode;
                     DeviceStatus[index].ClrTime = DeviceStatus[index + 1].ClrTime;
@@ -841,7 +841,7 @@ namespace ZalraTor
                 DeviceStatus[9].Rec = 0;
                 DeviceStatus[9].AcquisitionLimit = 0;
                 DeviceStatus[9].ClearNextOperation = 0;
-                DeviceStatus[9].MeasuremertMode = 0;
+                DeviceStatus[9].MeasurementMode = 0;
                 DeviceStatus[9].Buzzer = 0;
                 DeviceStatus[9].OperationMode = 0;
                 DeviceStatus[9].ClrTime = 0;

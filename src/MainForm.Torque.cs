@@ -9,25 +9,25 @@ namespace ZalraTor
     public partial class MainForm : Form
     {
         /// <summary>
-        /// Three-zone bar. The upper limit TrqPangeU sits 240 px above the bottom edge at y 390,
+        /// Three-zone bar. The upper limit TrqRangeU sits 240 px above the bottom edge at y 390,
         /// and a 60 px red zone above it covers readings up to 1.25 times the upper limit. The
         /// yellow zone below the lower limit is 240·L/U px high and the green band between the
         /// limits takes the rest. Example with L 30 and U 50: green 96 px, yellow 144 px; a reading
-        /// of 45 scales to 216 px, filling all of yellow plus 72 px of green. TrqPangeU must be
-        /// nonzero and not below TrqPangeL, or the green height goes negative.
+        /// of 45 scales to 216 px, filling all of yellow plus 72 px of green. TrqRangeU must be
+        /// nonzero and not below TrqRangeL, or the green height goes negative.
         /// </summary>
-        private void BarMode1(double Trq, double TrqPangeU, double TrqPangeL, double TargetTrq, int hdl)
+        private void BarMode1(double Trq, double TrqRangeU, double TrqRangeL, double TargetTrq, int hdl)
         {
             int Height = this.panel2.Height;
             int num1 = 90;
             int num2 = 300;
             int num3 = 60;
             int num4 = num2 - num3;
-            double num5 = TrqPangeL / TrqPangeU;
+            double num5 = TrqRangeL / TrqRangeU;
             // The cast truncates, so L 40 with U 50 gives 47 px rather than 48, because 1 − 0.8 is
             // slightly under 0.2 as a double. The yellow zone takes the spare pixel.
             int num6 = (int)((double)num4 * (1.0 - num5));
-            double num7 = Trq / TrqPangeU;
+            double num7 = Trq / TrqRangeU;
             this.LvBar3.Location = new Point(this.LvBar3.Location.X, num1);
             this.LvBar3.Size = new Size(20, num3);
             this.LvBar2.Location = new Point(this.LvBar3.Location.X, num1 + this.LvBar3.Size.Height);
@@ -73,22 +73,22 @@ namespace ZalraTor
                 this.trqbar3.Location = new Point(this.LvBar3.Location.X + 50, num1);
                 this.trqbar3.Size = new Size(this.LvBar3.Size.Width, num3);
             }
-            // The markers are 20 px tall with their tip at half height (see ContralImage). Placing
+            // The markers are 20 px tall with their tip at half height (see ControlImage). Placing
             // them 10 px above a zone's top puts the tip on that boundary.
             this.label7.Location = new Point(this.LvBar2.Location.X + 20, this.LvBar2.Location.Y - 10);
             this.label8.Location = new Point(this.LvBar1.Location.X + 20, this.LvBar1.Location.Y - 10);
         }
 
         /// <summary>
-        /// Two-zone bar with no upper marker. The lower limit TrqPangeL sits 180 px above the
+        /// Two-zone bar with no upper marker. The lower limit TrqRangeL sits 180 px above the
         /// bottom, so a reading is scaled by 180/L. Yellow is capped at 180 px and green at 120 px,
         /// which is reached at 5/3 of L. Example with L 30: a reading of 45 gives 270 px, yellow
-        /// 180 plus green 90. TrqPangeL must be nonzero.
+        /// 180 plus green 90. TrqRangeL must be nonzero.
         /// </summary>
         private void BarMode2(
           double Trq,
-          double TrqPangeU,
-          double TrqPangeL,
+          double TrqRangeU,
+          double TrqRangeL,
           double TargetTrq,
           int hdl)
         {
@@ -96,7 +96,7 @@ namespace ZalraTor
             int num1 = 90;
             int num2 = 300;
             int num3 = 120;
-            double num4 = Trq / TrqPangeL;
+            double num4 = Trq / TrqRangeL;
             this.LvBar3.Height = 0;
             this.LvBar2.Location = new Point(this.LvBar3.Location.X, num1);
             this.LvBar2.Size = new Size(this.LvBar3.Size.Width, num3);
@@ -140,8 +140,8 @@ namespace ZalraTor
         /// </summary>
         private void BarMode3(
           double Trq,
-          double TrqPangeU,
-          double TrqPangeL,
+          double TrqRangeU,
+          double TrqRangeL,
           double TargetTrq,
           int hdl)
         {
@@ -194,7 +194,7 @@ namespace ZalraTor
         /// Gives both limit markers a 60×20 pentagon outline whose point at (0,10) faces left,
         /// toward the bar. Label content outside the shape is clipped.
         /// </summary>
-        private void ContralImage()
+        private void ControlImage()
         {
             Point[] points = new Point[5]
             {
@@ -251,7 +251,7 @@ namespace ZalraTor
                 this.DeviceStatus[index].Rec = 0;
                 this.DeviceStatus[index].AcquisitionLimit = 0;
                 this.DeviceStatus[index].ClearNextOperation = 0;
-                this.DeviceStatus[index].MeasuremertMode = 0;
+                this.DeviceStatus[index].MeasurementMode = 0;
                 this.DeviceStatus[index].Buzzer = 0;
                 this.DeviceStatus[index].OperationMode = 0;
                 this.DeviceStatus[index].ClrTime = 0;
@@ -284,7 +284,7 @@ namespace ZalraTor
         /// length-0 value. An unknown unit, or an unknown length under unit 4, gives 60. Length 11
         /// appears nowhere.
         /// </summary>
-        private double MaxTrqVlaue(int LengthMode, int Unit)
+        private double MaxTrqValue(int LengthMode, int Unit)
         {
             double num = 60.0;
             switch (Unit)
@@ -461,11 +461,11 @@ namespace ZalraTor
         }
 
         /// <summary>
-        /// Bottom of the range on the same codes. Most entries are a tenth of MaxTrqVlaue for the
+        /// Bottom of the range on the same codes. Most entries are a tenth of MaxTrqValue for the
         /// same pair, such as 6 for 60 and 25 for 250. Unknown codes fall back in the same way,
         /// with 6 as the outer default.
         /// </summary>
-        private double MinTrqVlaue(int LengthMode, int Unit)
+        private double MinTrqValue(int LengthMode, int Unit)
         {
             double num = 6.0;
             switch (Unit)

@@ -70,7 +70,7 @@ namespace ZalraTor
 			public int GetAcquisitionLimit;	// 取得制限
 			public int GetClearNextOperation;	// クリア後動作
 			public int GetBuzzer;			// ブザー
-			public int GetMeasuremertMode;	// 計測モード
+			public int GetMeasurementMode;	// 計測モード
 			public int GetOperationMode;		// 動作モード
 			public int GetClrTime;		// クリア時間
 			public int GetAutoOffTime;		// 自動OFF時間
@@ -118,7 +118,7 @@ namespace ZalraTor
 			public int Rec;				// レコード
 			public int AcquisitionLimit;		// 取得制限
 			public int ClearNextOperation;	// クリア後動作
-			public int MeasuremertMode;		// 計測モード
+			public int MeasurementMode;		// 計測モード
 			public int Buzzer;			// ブザー
 			public int OperationMode;		// 動作モード
 			public int ClrTime;			// クリア時間

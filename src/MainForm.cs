@@ -44,7 +44,7 @@ namespace ZalraTor {
         private bool[] EEPROM_BackUpFlag = new bool[10];
         private int[] EEPROM_Count = new int[10];
         private int[] EEPROM_RcvCount = new int[10];
-        private string[] TempororyRevData = new string[10];
+        private string[] TemporaryRevData = new string[10];
         private string LootSet = "";
         private string BPLootSet = "";
         //---------------------------------------------------
@@ -58,13 +58,13 @@ namespace ZalraTor {
         private int SendLookTimeCount = 0;
         private int SendLookTimeCount2 = 0;
         private int PriorityFlag = 0;
-        private int Rtrycount = 0;
+        private int Retrycount = 0;
         private int SendBufCount = 0;
         private int SendBufCount2 = 0;
         private int AutoSearchCount = 0;
         private int InitPortCount = 0;
         private int DeviceCount = 0;
-        private bool SendWhiteOkFlag = false;
+        private bool SendWaitOkFlag = false;
         private bool HostNoGetOK = false;
         private bool AutoSearchFlag = false;
         private bool SaveExec = false;
@@ -86,7 +86,7 @@ namespace ZalraTor {
                 if (i < 9) {
                     EEPROM_Count[i] = EEPROM_Count[i + 1];
                     EEPROM_RcvCount[i] = EEPROM_RcvCount[i + 1];
-                    TempororyRevData[i] = TempororyRevData[i + 1];
+                    TemporaryRevData[i] = TemporaryRevData[i + 1];
                     for (int j = 0; j < 200; j++) {
                         EEPDATAElement[i, j].ToolSerial = EEPDATAElement[i + 1, j].ToolSerial;
                         EEPDATAElement[i, j].EEPROM_Count = EEPDATAElement[i + 1, j].EEPROM_Count;
@@ -102,7 +102,7 @@ namespace ZalraTor {
                 } else {
                     EEPROM_Count[i] = 0;
                     EEPROM_RcvCount[i] = 0;
-                    TempororyRevData[i] = "";
+                    TemporaryRevData[i] = "";
                     for (int j = 0; j < 200; j++) {
                         EEPDATAElement[i, j].ToolSerial = "";
                         EEPDATAElement[i, j].EEPROM_Count = "";
@@ -333,11 +333,11 @@ namespace ZalraTor {
             }
         }
         //---------------------------------------------------
-        private void PortSerchtimer_Tick(object sender, EventArgs e) {
-            AutoSerch();
+        private void PortSearchtimer_Tick(object sender, EventArgs e) {
+            AutoSearch();
         }
         //---------------------------------------------------
-        private void AutoSerch() {
+        private void AutoSearch() {
             if (AutoSearchFlag) {
                 // Once every listed port has been tried, the end timer is armed. Its tick reports
                 // that no host was found and closes the application.
@@ -349,16 +349,16 @@ namespace ZalraTor {
                     }
                 } else {
                     HostEndtimer.Enabled = true;
-                    PortSerchtimer.Enabled = false;
+                    PortSearchtimer.Enabled = false;
                 }
             }
         }
         //-------------------------------------------
         private void Port_Search() {
-            // Each attempt re-arms the 500 ms timer, so AutoSerch tries the next port after that
+            // Each attempt re-arms the 500 ms timer, so AutoSearch tries the next port after that
             // time unless HostNoGetOK has been set.
-            PortSerchtimer.Interval = 500;
-            PortSerchtimer.Enabled = true;
+            PortSearchtimer.Interval = 500;
+            PortSearchtimer.Enabled = true;
             if (SerialPort1_Open(CommPort[AutoSearchCount], BR, 1) == 0) {
                 int CM = CommMode;
                 if (CM == 0) {
@@ -367,7 +367,7 @@ namespace ZalraTor {
                     sendHexData3(HostDefaultReadCommand);
                 }
                 // Clears the send wait so queued frames may go out on the newly opened port.
-                SendWhiteOkFlag = false;
+                SendWaitOkFlag = false;
             }
             // This advances whether or not the port opened, so a port that fails to open is
             // skipped rather than retried.
@@ -608,7 +608,7 @@ namespace ZalraTor {
         }
         //-------------------------------------------
         private void Sendtimer_Tick(object sender, EventArgs e) {
-            if (!SendWhiteOkFlag) {
+            if (!SendWaitOkFlag) {
                 if (SendBufData[0] != null || SendBufData2[0] != null) {
                     string SendBuf = "";
                     // PriorityFlag 3 sends the head of the second queue ahead of everything.
@@ -624,12 +624,12 @@ namespace ZalraTor {
                         SendBuf = SendBufData2[0];
                         PriorityFlag = 2;
                         SendLookTimeCount2 = 0;
-                        Rtrycount = 0;
+                        Retrycount = 0;
                     }
                     if (SendBuf != "") {
                         // Further sends are blocked until the flag is cleared elsewhere or the
                         // wait count below reaches 200 ticks.
-                        SendWhiteOkFlag = true;
+                        SendWaitOkFlag = true;
                         string[] array = SendBuf.Split(',');
                         byte[] byteData = new byte[array.Length];
                         for (int i = 0; i < array.Length; i++) {
@@ -645,7 +645,7 @@ namespace ZalraTor {
             }
             if (SendLookTimeCount == 200) {  //0.2秒経過したらOKフラグをオフし送信を継続する
                 SendLookTimeCount = 0;
-                SendWhiteOkFlag = false;
+                SendWaitOkFlag = false;
             }
             // Polling falls by one, never below zero, once every 202 ticks in which no
             // second-queue frame is sent. Sending from the second queue restarts this count.
@@ -675,7 +675,7 @@ namespace ZalraTor {
             DispInit();
             ValueInit();
             HostInit();
-            ContralImage();
+            ControlImage();
             PortHostSearch();
             panel1.Visible = false;
             panel2.Visible = false;

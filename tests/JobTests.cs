@@ -251,7 +251,7 @@ namespace ZalraTor.Tests
                     });
                     Assert.Equal(new[] { "既に起動しています。" }, boxes);
                     // The closed copy's Load stops before the host search.
-                    Assert.False(Harness.Get<System.Windows.Forms.Timer>(form, "PortSerchtimer").Enabled);
+                    Assert.False(Harness.Get<System.Windows.Forms.Timer>(form, "PortSearchtimer").Enabled);
                 }
                 finally
                 {

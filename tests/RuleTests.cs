@@ -77,7 +77,7 @@ namespace ZalraTor.Tests
             }
         }
 
-        // DeviceRegistration and DeviecePowerOFF.
+        // DeviceRegistration and DevicePowerOFF.
 
         [Fact]
         public void RegistrationKeepsAKnownSerialsSlotAndIgnoresAnEleventh()
