@@ -18,60 +18,59 @@ namespace ZalraTor
         /// </summary>
         private void BarMode1(double Trq, double TrqRangeU, double TrqRangeL, double TargetTrq, int hdl)
         {
-            int Height = this.panel2.Height;
-            int num1 = 90;
-            int num2 = 300;
-            int num3 = 60;
-            int num4 = num2 - num3;
-            double num5 = TrqRangeL / TrqRangeU;
+            int barTop = 90;
+            int barHeight = 300;
+            int redHeight = 60;
+            int upperHeight = barHeight - redHeight;
+            double lowRatio = TrqRangeL / TrqRangeU;
             // The cast truncates, so L 40 with U 50 gives 47 px rather than 48, because 1 − 0.8 is
             // slightly under 0.2 as a double. The yellow zone takes the spare pixel.
-            int num6 = (int)((double)num4 * (1.0 - num5));
-            double num7 = Trq / TrqRangeU;
-            this.LvBar3.Location = new Point(this.LvBar3.Location.X, num1);
-            this.LvBar3.Size = new Size(20, num3);
-            this.LvBar2.Location = new Point(this.LvBar3.Location.X, num1 + this.LvBar3.Size.Height);
-            this.LvBar2.Size = new Size(this.LvBar3.Size.Width, num6);
-            this.LvBar1.Location = new Point(this.LvBar3.Location.X, num1 + this.LvBar3.Size.Height + this.LvBar2.Size.Height);
-            this.LvBar1.Size = new Size(this.LvBar3.Size.Width, num4 - this.LvBar2.Size.Height);
-            int num8 = (int)((double)num4 * num7);
+            int greenHeight = (int)(upperHeight * (1.0 - lowRatio));
+            double trqRatio = Trq / TrqRangeU;
+            this.LvBar3.Location = new Point(this.LvBar3.Location.X, barTop);
+            this.LvBar3.Size = new Size(20, redHeight);
+            this.LvBar2.Location = new Point(this.LvBar3.Location.X, barTop + this.LvBar3.Size.Height);
+            this.LvBar2.Size = new Size(this.LvBar3.Size.Width, greenHeight);
+            this.LvBar1.Location = new Point(this.LvBar3.Location.X, barTop + this.LvBar3.Size.Height + this.LvBar2.Size.Height);
+            this.LvBar1.Size = new Size(this.LvBar3.Size.Width, upperHeight - this.LvBar2.Size.Height);
+            int trqHeight = (int)(upperHeight * trqRatio);
             this.trqbar1.BackColor = Color.Yellow;
             this.trqbar2.BackColor = Color.Green;
             this.trqbar3.BackColor = Color.Red;
             // Level bars stay at their stored X, and the reading bars are drawn 50 px to their
             // right. All of them share the bottom edge at y 390.
-            if (num8 <= num4 - num6)
+            if (trqHeight <= upperHeight - greenHeight)
             {
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, this.LvBar1.Location.Y + this.LvBar1.Size.Height - num8);
-                this.trqbar1.Size = new Size(this.LvBar3.Size.Width, num8);
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, this.LvBar1.Location.Y + this.LvBar1.Size.Height - trqHeight);
+                this.trqbar1.Size = new Size(this.LvBar3.Size.Width, trqHeight);
                 this.trqbar2.Size = new Size(0, 0);
                 this.trqbar3.Size = new Size(0, 0);
             }
-            else if (num8 <= num4)
+            else if (trqHeight <= upperHeight)
             {
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + this.LvBar3.Size.Height + this.LvBar2.Size.Height);
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, barTop + this.LvBar3.Size.Height + this.LvBar2.Size.Height);
                 this.trqbar1.Size = this.LvBar1.Size;
-                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, this.LvBar1.Location.Y + this.LvBar1.Size.Height - num8);
-                this.trqbar2.Size = new Size(this.LvBar3.Size.Width, num8 - this.trqbar1.Size.Height);
+                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, this.LvBar1.Location.Y + this.LvBar1.Size.Height - trqHeight);
+                this.trqbar2.Size = new Size(this.LvBar3.Size.Width, trqHeight - this.trqbar1.Size.Height);
                 this.trqbar3.Size = new Size(0, 0);
             }
-            else if (num8 <= num2)
+            else if (trqHeight <= barHeight)
             {
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + this.LvBar3.Size.Height + this.LvBar2.Size.Height);
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, barTop + this.LvBar3.Size.Height + this.LvBar2.Size.Height);
                 this.trqbar1.Size = this.LvBar1.Size;
-                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, num1 + this.LvBar3.Size.Height);
+                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, barTop + this.LvBar3.Size.Height);
                 this.trqbar2.Size = this.LvBar2.Size;
-                this.trqbar3.Location = new Point(this.LvBar3.Location.X + 50, num1 + this.LvBar3.Size.Height - (num8 - num4));
-                this.trqbar3.Size = new Size(this.LvBar3.Size.Width, num8 - num4);
+                this.trqbar3.Location = new Point(this.LvBar3.Location.X + 50, barTop + this.LvBar3.Size.Height - (trqHeight - upperHeight));
+                this.trqbar3.Size = new Size(this.LvBar3.Size.Width, trqHeight - upperHeight);
             }
             else
             {
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + this.LvBar3.Size.Height + this.LvBar2.Size.Height);
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, barTop + this.LvBar3.Size.Height + this.LvBar2.Size.Height);
                 this.trqbar1.Size = this.LvBar1.Size;
-                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, num1 + this.LvBar3.Size.Height);
+                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, barTop + this.LvBar3.Size.Height);
                 this.trqbar2.Size = this.LvBar2.Size;
-                this.trqbar3.Location = new Point(this.LvBar3.Location.X + 50, num1);
-                this.trqbar3.Size = new Size(this.LvBar3.Size.Width, num3);
+                this.trqbar3.Location = new Point(this.LvBar3.Location.X + 50, barTop);
+                this.trqbar3.Size = new Size(this.LvBar3.Size.Width, redHeight);
             }
             // The markers are 20 px tall with their tip at half height (see ControlImage). Placing
             // them 10 px above a zone's top puts the tip on that boundary.
@@ -92,41 +91,40 @@ namespace ZalraTor
           double TargetTrq,
           int hdl)
         {
-            int Height = this.panel2.Height;
-            int num1 = 90;
-            int num2 = 300;
-            int num3 = 120;
-            double num4 = Trq / TrqRangeL;
+            int barTop = 90;
+            int barHeight = 300;
+            int greenHeight = 120;
+            double trqRatio = Trq / TrqRangeL;
             this.LvBar3.Height = 0;
-            this.LvBar2.Location = new Point(this.LvBar3.Location.X, num1);
-            this.LvBar2.Size = new Size(this.LvBar3.Size.Width, num3);
-            this.LvBar1.Location = new Point(this.LvBar3.Location.X, num1 + this.LvBar2.Size.Height);
-            this.LvBar1.Size = new Size(this.LvBar3.Size.Width, num2 - this.LvBar2.Size.Height);
-            int num5 = (int)((num2 - num3) * num4);
+            this.LvBar2.Location = new Point(this.LvBar3.Location.X, barTop);
+            this.LvBar2.Size = new Size(this.LvBar3.Size.Width, greenHeight);
+            this.LvBar1.Location = new Point(this.LvBar3.Location.X, barTop + this.LvBar2.Size.Height);
+            this.LvBar1.Size = new Size(this.LvBar3.Size.Width, barHeight - this.LvBar2.Size.Height);
+            int trqHeight = (int)((barHeight - greenHeight) * trqRatio);
             this.trqbar1.BackColor = Color.Yellow;
             this.trqbar2.BackColor = Color.Green;
             this.trqbar3.BackColor = Color.Red;
             this.trqbar3.Size = new Size(0, 0);
-            // This 180 equals num2 − num3 and has to change along with them.
-            if (num5 <= 180)
+            // This 180 equals barHeight − greenHeight and has to change along with them.
+            if (trqHeight <= 180)
             {
-                this.trqbar1.Height = num5;
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height);
+                this.trqbar1.Height = trqHeight;
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, barTop + barHeight - this.trqbar1.Height);
                 this.trqbar2.Size = new Size(0, 0);
             }
-            else if (num5 <= num2)
+            else if (trqHeight <= barHeight)
             {
                 this.trqbar1.Height = 180;
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height);
-                this.trqbar2.Size = new Size(this.LvBar3.Size.Width, num5 - this.trqbar1.Height);
-                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height - this.trqbar2.Height);
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, barTop + barHeight - this.trqbar1.Height);
+                this.trqbar2.Size = new Size(this.LvBar3.Size.Width, trqHeight - this.trqbar1.Height);
+                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, barTop + barHeight - this.trqbar1.Height - this.trqbar2.Height);
             }
             else
             {
                 this.trqbar1.Height = 180;
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height);
-                this.trqbar2.Size = new Size(this.LvBar3.Size.Width, 120);
-                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height - this.trqbar2.Height);
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, barTop + barHeight - this.trqbar1.Height);
+                this.trqbar2.Size = new Size(this.LvBar3.Size.Width, greenHeight);
+                this.trqbar2.Location = new Point(this.LvBar3.Location.X + 50, barTop + barHeight - this.trqbar1.Height - this.trqbar2.Height);
             }
             // The upper marker is parked at the origin because this mode shows no upper limit.
             this.label7.Location = new Point(0, 0);
@@ -145,29 +143,28 @@ namespace ZalraTor
           double TargetTrq,
           int hdl)
         {
-            int Height = this.panel2.Height;
-            int num1 = 90;
-            int num2 = 300;
-            double num3 = Trq / this.DeviceStatus[hdl].MaxTrq;
+            int barTop = 90;
+            int barHeight = 300;
+            double trqRatio = Trq / this.DeviceStatus[hdl].MaxTrq;
             this.LvBar3.Height = 0;
             this.LvBar2.Height = 0;
-            this.LvBar1.Location = new Point(this.LvBar3.Location.X, num1);
-            this.LvBar1.Size = new Size(this.LvBar3.Size.Width, num2);
-            int num4 = (int)((double)num2 * num3);
+            this.LvBar1.Location = new Point(this.LvBar3.Location.X, barTop);
+            this.LvBar1.Size = new Size(this.LvBar3.Size.Width, barHeight);
+            int trqHeight = (int)(barHeight * trqRatio);
             this.trqbar1.BackColor = Color.Yellow;
             this.trqbar2.BackColor = Color.Green;
             this.trqbar3.BackColor = Color.Red;
             this.trqbar2.Size = new Size(0, 0);
             this.trqbar3.Size = new Size(0, 0);
-            if (num4 <= num2)
+            if (trqHeight <= barHeight)
             {
-                this.trqbar1.Height = num4;
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height);
+                this.trqbar1.Height = trqHeight;
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, barTop + barHeight - this.trqbar1.Height);
             }
             else
             {
-                this.trqbar1.Height = num2;
-                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, num1 + num2 - this.trqbar1.Height);
+                this.trqbar1.Height = barHeight;
+                this.trqbar1.Location = new Point(this.LvBar3.Location.X + 50, barTop + barHeight - this.trqbar1.Height);
             }
             this.label7.Location = new Point(0, 0);
             this.label8.Location = new Point(0, 0);
@@ -286,159 +283,159 @@ namespace ZalraTor
         /// </summary>
         private double MaxTrqValue(int LengthMode, int Unit)
         {
-            double num = 60.0;
+            double maxTrq = 60.0;
             switch (Unit)
             {
                 case 0:
-                    num = 60.0;
+                    maxTrq = 60.0;
                     switch (LengthMode)
                     {
                         case 0:
-                            num = 60.0;
+                            maxTrq = 60.0;
                             break;
                         case 1:
-                            num = 85.0;
+                            maxTrq = 85.0;
                             break;
                         case 2:
-                            num = 135.0;
+                            maxTrq = 135.0;
                             break;
                         case 3:
-                            num = 200.0;
+                            maxTrq = 200.0;
                             break;
                         case 4:
-                            num = 320.0;
+                            maxTrq = 320.0;
                             break;
                         case 5:
-                            num = 30.0;
+                            maxTrq = 30.0;
                             break;
                         case 6:
-                            num = 40.0;
+                            maxTrq = 40.0;
                             break;
                         case 7:
-                            num = 560.0;
+                            maxTrq = 560.0;
                             break;
                         case 8:
-                            num = 0.6;
+                            maxTrq = 0.6;
                             break;
                         case 9:
-                            num = 2.5;
+                            maxTrq = 2.5;
                             break;
                         case 10:
-                            num = 5.0;
+                            maxTrq = 5.0;
                             break;
                         case 12:
-                            num = 240.0;
+                            maxTrq = 240.0;
                             break;
                         case 13:
-                            num = 360.0;
+                            maxTrq = 360.0;
                             break;
                     }
                     break;
                 case 1:
-                    num = 6.12;
+                    maxTrq = 6.12;
                     switch (LengthMode)
                     {
                         case 0:
-                            num = 6.12;
+                            maxTrq = 6.12;
                             break;
                         case 1:
-                            num = 8.67;
+                            maxTrq = 8.67;
                             break;
                         case 2:
-                            num = 13.77;
+                            maxTrq = 13.77;
                             break;
                         case 3:
-                            num = 20.39;
+                            maxTrq = 20.39;
                             break;
                         case 4:
-                            num = 36.71;
+                            maxTrq = 36.71;
                             break;
                         case 5:
-                            num = 3.06;
+                            maxTrq = 3.06;
                             break;
                         case 6:
-                            num = 4.08;
+                            maxTrq = 4.08;
                             break;
                         case 7:
-                            num = 57.1;
+                            maxTrq = 57.1;
                             break;
                         case 12:
-                            num = 24.47;
+                            maxTrq = 24.47;
                             break;
                         case 13:
-                            num = 36.71;
+                            maxTrq = 36.71;
                             break;
                     }
                     break;
                 case 2:
-                    num = 531.0;
+                    maxTrq = 531.0;
                     switch (LengthMode)
                     {
                         case 0:
-                            num = 531.0;
+                            maxTrq = 531.0;
                             break;
                         case 1:
-                            num = 752.2;
+                            maxTrq = 752.2;
                             break;
                         case 2:
-                            num = 1195.0;
+                            maxTrq = 1195.0;
                             break;
                         case 3:
-                            num = 1770.0;
+                            maxTrq = 1770.0;
                             break;
                         case 4:
-                            num = 3186.0;
+                            maxTrq = 3186.0;
                             break;
                         case 5:
-                            num = 265.5;
+                            maxTrq = 265.5;
                             break;
                         case 6:
-                            num = 354.0;
+                            maxTrq = 354.0;
                             break;
                         case 7:
-                            num = 4956.0;
+                            maxTrq = 4956.0;
                             break;
                         case 12:
-                            num = 2124.0;
+                            maxTrq = 2124.0;
                             break;
                         case 13:
-                            num = 3186.0;
+                            maxTrq = 3186.0;
                             break;
                     }
                     break;
                 case 3:
-                    num = 44.25;
+                    maxTrq = 44.25;
                     switch (LengthMode)
                     {
                         case 0:
-                            num = 44.25;
+                            maxTrq = 44.25;
                             break;
                         case 1:
-                            num = 62.68;
+                            maxTrq = 62.68;
                             break;
                         case 2:
-                            num = 99.6;
+                            maxTrq = 99.6;
                             break;
                         case 3:
-                            num = 147.5;
+                            maxTrq = 147.5;
                             break;
                         case 4:
-                            num = 265.5;
+                            maxTrq = 265.5;
                             break;
                         case 5:
-                            num = 22.12;
+                            maxTrq = 22.12;
                             break;
                         case 6:
-                            num = 29.5;
+                            maxTrq = 29.5;
                             break;
                         case 7:
-                            num = 413.0;
+                            maxTrq = 413.0;
                             break;
                         case 12:
-                            num = 177.0;
+                            maxTrq = 177.0;
                             break;
                         case 13:
-                            num = 265.5;
+                            maxTrq = 265.5;
                             break;
                     }
                     break;
@@ -446,18 +443,18 @@ namespace ZalraTor
                     switch (LengthMode)
                     {
                         case 8:
-                            num = 60.0;
+                            maxTrq = 60.0;
                             break;
                         case 9:
-                            num = 250.0;
+                            maxTrq = 250.0;
                             break;
                         case 10:
-                            num = 500.0;
+                            maxTrq = 500.0;
                             break;
                     }
                     break;
             }
-            return num;
+            return maxTrq;
         }
 
         /// <summary>
@@ -467,159 +464,159 @@ namespace ZalraTor
         /// </summary>
         private double MinTrqValue(int LengthMode, int Unit)
         {
-            double num = 6.0;
+            double minTrq = 6.0;
             switch (Unit)
             {
                 case 0:
-                    num = 6.0;
+                    minTrq = 6.0;
                     switch (LengthMode)
                     {
                         case 0:
-                            num = 6.0;
+                            minTrq = 6.0;
                             break;
                         case 1:
-                            num = 8.5;
+                            minTrq = 8.5;
                             break;
                         case 2:
-                            num = 13.5;
+                            minTrq = 13.5;
                             break;
                         case 3:
-                            num = 20.0;
+                            minTrq = 20.0;
                             break;
                         case 4:
-                            num = 32.0;
+                            minTrq = 32.0;
                             break;
                         case 5:
-                            num = 2.0;
+                            minTrq = 2.0;
                             break;
                         case 6:
-                            num = 4.0;
+                            minTrq = 4.0;
                             break;
                         case 7:
-                            num = 56.0;
+                            minTrq = 56.0;
                             break;
                         case 8:
-                            num = 0.06;
+                            minTrq = 0.06;
                             break;
                         case 9:
-                            num = 0.25;
+                            minTrq = 0.25;
                             break;
                         case 10:
-                            num = 0.5;
+                            minTrq = 0.5;
                             break;
                         case 12:
-                            num = 24.0;
+                            minTrq = 24.0;
                             break;
                         case 13:
-                            num = 36.0;
+                            minTrq = 36.0;
                             break;
                     }
                     break;
                 case 1:
-                    num = 0.61;
+                    minTrq = 0.61;
                     switch (LengthMode)
                     {
                         case 0:
-                            num = 0.61;
+                            minTrq = 0.61;
                             break;
                         case 1:
-                            num = 0.87;
+                            minTrq = 0.87;
                             break;
                         case 2:
-                            num = 1.38;
+                            minTrq = 1.38;
                             break;
                         case 3:
-                            num = 2.04;
+                            minTrq = 2.04;
                             break;
                         case 4:
-                            num = 3.67;
+                            minTrq = 3.67;
                             break;
                         case 5:
-                            num = 0.2;
+                            minTrq = 0.2;
                             break;
                         case 6:
-                            num = 0.41;
+                            minTrq = 0.41;
                             break;
                         case 7:
-                            num = 5.71;
+                            minTrq = 5.71;
                             break;
                         case 12:
-                            num = 2.45;
+                            minTrq = 2.45;
                             break;
                         case 13:
-                            num = 3.67;
+                            minTrq = 3.67;
                             break;
                     }
                     break;
                 case 2:
-                    num = 53.1;
+                    minTrq = 53.1;
                     switch (LengthMode)
                     {
                         case 0:
-                            num = 53.1;
+                            minTrq = 53.1;
                             break;
                         case 1:
-                            num = 75.2;
+                            minTrq = 75.2;
                             break;
                         case 2:
-                            num = 119.0;
+                            minTrq = 119.0;
                             break;
                         case 3:
-                            num = 177.0;
+                            minTrq = 177.0;
                             break;
                         case 4:
-                            num = 319.0;
+                            minTrq = 319.0;
                             break;
                         case 5:
-                            num = 17.7;
+                            minTrq = 17.7;
                             break;
                         case 6:
-                            num = 35.4;
+                            minTrq = 35.4;
                             break;
                         case 7:
-                            num = 496.0;
+                            minTrq = 496.0;
                             break;
                         case 12:
-                            num = 212.0;
+                            minTrq = 212.0;
                             break;
                         case 13:
-                            num = 319.0;
+                            minTrq = 319.0;
                             break;
                     }
                     break;
                 case 3:
-                    num = 4.42;
+                    minTrq = 4.42;
                     switch (LengthMode)
                     {
                         case 0:
-                            num = 4.42;
+                            minTrq = 4.42;
                             break;
                         case 1:
-                            num = 6.27;
+                            minTrq = 6.27;
                             break;
                         case 2:
-                            num = 10.0;
+                            minTrq = 10.0;
                             break;
                         case 3:
-                            num = 14.7;
+                            minTrq = 14.7;
                             break;
                         case 4:
-                            num = 26.5;
+                            minTrq = 26.5;
                             break;
                         case 5:
-                            num = 1.47;
+                            minTrq = 1.47;
                             break;
                         case 6:
-                            num = 2.95;
+                            minTrq = 2.95;
                             break;
                         case 7:
-                            num = 41.3;
+                            minTrq = 41.3;
                             break;
                         case 12:
-                            num = 17.7;
+                            minTrq = 17.7;
                             break;
                         case 13:
-                            num = 26.5;
+                            minTrq = 26.5;
                             break;
                     }
                     break;
@@ -627,18 +624,18 @@ namespace ZalraTor
                     switch (LengthMode)
                     {
                         case 8:
-                            num = 6.0;
+                            minTrq = 6.0;
                             break;
                         case 9:
-                            num = 25.0;
+                            minTrq = 25.0;
                             break;
                         case 10:
-                            num = 50.0;
+                            minTrq = 50.0;
                             break;
                     }
                     break;
             }
-            return num;
+            return minTrq;
         }
 
         /// <summary>
@@ -648,50 +645,50 @@ namespace ZalraTor
         /// </summary>
         private string GuarantyTrq(int LengthMode, int Unit)
         {
-            string str = "";
+            string range = "";
             switch (Unit)
             {
                 case 0:
                     switch (LengthMode)
                     {
                         case 0:
-                            str = "12-60";
+                            range = "12-60";
                             break;
                         case 1:
-                            str = "17-85";
+                            range = "17-85";
                             break;
                         case 2:
-                            str = "27-135";
+                            range = "27-135";
                             break;
                         case 3:
-                            str = "40-200";
+                            range = "40-200";
                             break;
                         case 4:
-                            str = "64-320";
+                            range = "64-320";
                             break;
                         case 5:
-                            str = "6-30";
+                            range = "6-30";
                             break;
                         case 6:
-                            str = "8-40";
+                            range = "8-40";
                             break;
                         case 7:
-                            str = "112-560";
+                            range = "112-560";
                             break;
                         case 8:
-                            str = "0.06-0.6";
+                            range = "0.06-0.6";
                             break;
                         case 9:
-                            str = "0.25-2.5";
+                            range = "0.25-2.5";
                             break;
                         case 10:
-                            str = "0.5-5";
+                            range = "0.5-5";
                             break;
                         case 12:
-                            str = "48-240";
+                            range = "48-240";
                             break;
                         case 13:
-                            str = "72-360";
+                            range = "72-360";
                             break;
                     }
                     break;
@@ -699,34 +696,34 @@ namespace ZalraTor
                     switch (LengthMode)
                     {
                         case 0:
-                            str = "1.22-6.12";
+                            range = "1.22-6.12";
                             break;
                         case 1:
-                            str = "1.73-8.67";
+                            range = "1.73-8.67";
                             break;
                         case 2:
-                            str = "2.75-13.77";
+                            range = "2.75-13.77";
                             break;
                         case 3:
-                            str = "4.08-20.39";
+                            range = "4.08-20.39";
                             break;
                         case 4:
-                            str = "6.53-32.63";
+                            range = "6.53-32.63";
                             break;
                         case 5:
-                            str = "0.61-3.06";
+                            range = "0.61-3.06";
                             break;
                         case 6:
-                            str = "0.82-4.08";
+                            range = "0.82-4.08";
                             break;
                         case 7:
-                            str = "11.42-57.1";
+                            range = "11.42-57.1";
                             break;
                         case 12:
-                            str = "4.89-24.47";
+                            range = "4.89-24.47";
                             break;
                         case 13:
-                            str = "7.34-36.71";
+                            range = "7.34-36.71";
                             break;
                     }
                     break;
@@ -734,34 +731,34 @@ namespace ZalraTor
                     switch (LengthMode)
                     {
                         case 0:
-                            str = "106.2-531";
+                            range = "106.2-531";
                             break;
                         case 1:
-                            str = "150.4-752.2";
+                            range = "150.4-752.2";
                             break;
                         case 2:
-                            str = "239-1195";
+                            range = "239-1195";
                             break;
                         case 3:
-                            str = "354-1770";
+                            range = "354-1770";
                             break;
                         case 4:
-                            str = "566-2832";
+                            range = "566-2832";
                             break;
                         case 5:
-                            str = "53.1-265.5";
+                            range = "53.1-265.5";
                             break;
                         case 6:
-                            str = "70.8-354";
+                            range = "70.8-354";
                             break;
                         case 7:
-                            str = "991-4956";
+                            range = "991-4956";
                             break;
                         case 12:
-                            str = "425-2124";
+                            range = "425-2124";
                             break;
                         case 13:
-                            str = "637-3186";
+                            range = "637-3186";
                             break;
                     }
                     break;
@@ -769,34 +766,34 @@ namespace ZalraTor
                     switch (LengthMode)
                     {
                         case 0:
-                            str = "4.42-22.12";
+                            range = "4.42-22.12";
                             break;
                         case 1:
-                            str = "5.9-29.5";
+                            range = "5.9-29.5";
                             break;
                         case 2:
-                            str = "8.85-44.25";
+                            range = "8.85-44.25";
                             break;
                         case 3:
-                            str = "19.9-99.6";
+                            range = "19.9-99.6";
                             break;
                         case 4:
-                            str = "47.2-236";
+                            range = "47.2-236";
                             break;
                         case 5:
-                            str = "4.42-22.12";
+                            range = "4.42-22.12";
                             break;
                         case 6:
-                            str = "5.9-29.5";
+                            range = "5.9-29.5";
                             break;
                         case 7:
-                            str = "82.6-413";
+                            range = "82.6-413";
                             break;
                         case 12:
-                            str = "35.4-177";
+                            range = "35.4-177";
                             break;
                         case 13:
-                            str = "53.1-265.5";
+                            range = "53.1-265.5";
                             break;
                     }
                     break;
@@ -804,18 +801,18 @@ namespace ZalraTor
                     switch (LengthMode)
                     {
                         case 8:
-                            str = "6-60";
+                            range = "6-60";
                             break;
                         case 9:
-                            str = "25-250";
+                            range = "25-250";
                             break;
                         case 10:
-                            str = "50-500";
+                            range = "50-500";
                             break;
                     }
                     break;
             }
-            return str;
+            return range;
         }
 
         private void UnitChange(int Unit)
@@ -1115,11 +1112,11 @@ namespace ZalraTor
         /// </summary>
         public string FigureAlignment(double TrqValue)
         {
-            string str1 = TrqValue.ToString();
-            string[] strArray = str1.Split('.');
+            string str = TrqValue.ToString();
+            string[] strArray = str.Split('.');
             if (strArray.Length < 2)
             {
-                str1 += ".00";
+                str += ".00";
             }
             else
             {
@@ -1129,8 +1126,7 @@ namespace ZalraTor
                     // wide, so the fraction "045" becomes "05" and "095" becomes "10".
                     if (int.Parse(strArray[1].Substring(2, 1)) > 4)
                     {
-                        string str2 = (int.Parse(strArray[1].Substring(0, 2)) + 1).ToString("00");
-                        strArray[1] = str2;
+                        strArray[1] = (int.Parse(strArray[1].Substring(0, 2)) + 1).ToString("00");
                     }
                     else
                         strArray[1] = strArray[1].Substring(0, 2);
@@ -1144,9 +1140,9 @@ namespace ZalraTor
                     strArray[1] = "00";
                     strArray[0] = (int.Parse(strArray[0]) + 1).ToString();
                 }
-                str1 = strArray[0] + "." + strArray[1];
+                str = strArray[0] + "." + strArray[1];
             }
-            return str1;
+            return str;
         }
 
         /// <summary>
@@ -1207,8 +1203,7 @@ namespace ZalraTor
         /// </summary>
         private string SendToCheck(string Trq, int SetNo)
         {
-            char[] chArray = new char[1] { '.' };
-            string[] strArray = Trq.Split(chArray);
+            string[] strArray = Trq.Split('.');
             switch (this.DeviceStatus[SetNo].Unit)
             {
                 case 0:
@@ -1414,7 +1409,7 @@ namespace ZalraTor
                 MainForm.myDelegate myDelegate = new MainForm.myDelegate(this.addTextHex);
                 byte[] buffer = new byte[this.serialPort1.BytesToRead];
                 this.serialPort1.Read(buffer, 0, buffer.Length);
-                this.Invoke((Delegate)myDelegate, (object)buffer);
+                this.Invoke(myDelegate, buffer);
             }
             catch
             {
