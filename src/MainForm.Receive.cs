@@ -12,16 +12,15 @@ namespace ZalraTor
         private void addTextHex(byte[] revdata)
         {
             string hexString = BitConverter.ToString(revdata);
-            char _splitter = '-';
-            string[] strHexArray1 = hexString.Split(_splitter);
-            string str;
+            string[] hexBytes = hexString.Split('-');
+            string hex;
 
-            for (int index = 0; index < strHexArray1.Length; ++index)
+            for (int index = 0; index < hexBytes.Length; ++index)
             {
-                str = strHexArray1[index];
+                hex = hexBytes[index];
                 // BitConverter.ToString of an empty array yields "", which splits to a single
                 // empty entry; this check skips it.
-                if (str != "")
+                if (hex != "")
                 {
                     switch (CommMode)
                     {
@@ -30,16 +29,16 @@ namespace ZalraTor
                             DataDestruction = 0;
                             // A byte that breaks the 0F 5A header is dropped along with any
                             // partial frame. It is not reused as the start of a new frame.
-                            if (RcvHexCount == 0 && str != "0F")
+                            if (RcvHexCount == 0 && hex != "0F")
                                 ++DataDestruction;
-                            if (RcvHexCount == 1 && str != "5A")
+                            if (RcvHexCount == 1 && hex != "5A")
                                 ++DataDestruction;
                             // Only mode 0 reads the frame length from byte 2. In mode 1,
                             // RcvByteSet keeps whatever value it already had.
                             if (RcvHexCount == 2 && CommMode == 0)
                             {
                                 clHextoDec hexConverter = new clHextoDec();
-                                RcvByteSet = hexConverter.HextoDec(str);
+                                RcvByteSet = hexConverter.HextoDec(hex);
                             }
                             if (DataDestruction == 0)
                             {
@@ -49,14 +48,14 @@ namespace ZalraTor
                                 // RcvHexData, and byte n sits at characters 2n and 2n+1.
                                 if (RcvHexCount == RcvByteSet)
                                 {
-                                    RcvHexData += str;
+                                    RcvHexData += hex;
                                     RcvHexCount = 0;
                                     if (RevDataCheck())
                                         msg();
                                     RcvHexData = "";
                                     continue;
                                 }
-                                RcvHexData += str;
+                                RcvHexData += hex;
                                 continue;
                             }
                             RcvHexData = "";
@@ -88,10 +87,10 @@ namespace ZalraTor
                         GetElements();
                         // Runs without a break, so if a serial appears in two slots, the higher
                         // index wins.
-                        for (int index2 = 0; index2 < 10; ++index2)
+                        for (int index = 0; index < 10; ++index)
                         {
-                            if (DeviceStatus[index2].SerialNo == DataElement.GetSerial)
-                                deviceIndex = index2;
+                            if (DeviceStatus[index].SerialNo == DataElement.GetSerial)
+                                deviceIndex = index;
                         }
                         break;
                     }
@@ -154,13 +153,10 @@ namespace ZalraTor
                                     case 1:
                                         if (deviceIndex != 100 && DeviceStatus[deviceIndex].RxOK && DataElement.GetCheckSum)
                                         {
-                                            double tdata = TData[0];
-                                            double highSpec = TData[1];
-                                            double lowSpec = TData[2];
-                                            DeviceStatus[deviceIndex].Trq_Data = tdata;
-                                            DeviceStatus[deviceIndex].High_Spec = highSpec;
-                                            DeviceStatus[deviceIndex].Low_Spec = lowSpec;
-                                            RealTimeView(deviceIndex, tdata, highSpec, lowSpec);
+                                            DeviceStatus[deviceIndex].Trq_Data = TData[0];
+                                            DeviceStatus[deviceIndex].High_Spec = TData[1];
+                                            DeviceStatus[deviceIndex].Low_Spec = TData[2];
+                                            RealTimeView(deviceIndex, TData[0], TData[1], TData[2]);
                                             break;
                                         }
                                         break;
@@ -211,15 +207,14 @@ namespace ZalraTor
                                 EEPROM.Interval = 2000;
                                 EEPROM.Enabled = true;
                                 EEPsetSerial = deviceIndex;
-                                double[] numArray;
-                                numArray = new double[3]
+                                double[] values = new double[3]
                 {
           double.Parse(DataElement.GetData) / TrqX,
           double.Parse(DataElement.GetUSpec) / TrqX,
           double.Parse(DataElement.GetLSpec) / TrqX
                 };
                                 DeviceStatus[deviceIndex].GoodCount = DataElement.GetGoodCount;
-                                EEPROM_BackUpFileSave(deviceIndex, numArray[0], numArray[1], numArray[2]);
+                                EEPROM_BackUpFileSave(deviceIndex, values[0], values[1], values[2]);
                                 TemporaryRevData[deviceIndex] = RcvHexData;
                                 EEPROM_BackUpFlag[deviceIndex] = false;
                                 // The record index runs from 0 to count−1. On the last record all
@@ -227,8 +222,8 @@ namespace ZalraTor
                                 // the final request.
                                 if (EEPROM_RcvCount[deviceIndex] == EEPROM_Count[deviceIndex] - 1)
                                 {
-                                    for (int index2 = 0; index2 < EEPROM_Count[deviceIndex]; ++index2)
-                                        EEPROMTrqResultDisp(deviceIndex, double.Parse(EEPDATAElement[deviceIndex, index2].Trq_Data), double.Parse(EEPDATAElement[deviceIndex, index2].High_Spec), double.Parse(EEPDATAElement[deviceIndex, index2].Low_Spec), index2);
+                                    for (int index = 0; index < EEPROM_Count[deviceIndex]; ++index)
+                                        EEPROMTrqResultDisp(deviceIndex, double.Parse(EEPDATAElement[deviceIndex, index].Trq_Data), double.Parse(EEPDATAElement[deviceIndex, index].High_Spec), double.Parse(EEPDATAElement[deviceIndex, index].Low_Spec), index);
                                     EEPROM_Count[deviceIndex] = 0;
                                     EEPROM_RcvCount[deviceIndex] = 0;
                                     SendEEP(DataElement.GetSerial, "42", 500);
@@ -359,8 +354,8 @@ namespace ZalraTor
                     RcvHexData = "";
                     break;
                 case 44:
-                    for (int index2 = 0; index2 < SendBufData.Length; ++index2)
-                        SendBufData[index2] = null;
+                    for (int index = 0; index < SendBufData.Length; ++index)
+                        SendBufData[index] = null;
                     SendBufCount = 0;
                     SendWaitOkFlag = false;
                     PortSearchtimer.Enabled = false;
@@ -368,8 +363,8 @@ namespace ZalraTor
                     // Character 74 is skipped, and entries 2–6 come from 75–79.
                     strHostNo[0] = hexConverter.HextoDec(RcvHexData.Substring(72, 1)).ToString();
                     strHostNo[1] = hexConverter.HextoDec(RcvHexData.Substring(73, 1)).ToString();
-                    for (int index4 = 75; index4 < 80; ++index4)
-                        strHostNo[index4 - 73] = hexConverter.HextoDec(RcvHexData.Substring(index4, 1)).ToString();
+                    for (int index = 75; index < 80; ++index)
+                        strHostNo[index - 73] = hexConverter.HextoDec(RcvHexData.Substring(index, 1)).ToString();
                     // The last host digit is fixed rather than taken from the frame.
                     strHostNo[7] = "4";
                     HostNoGetOK = true;
@@ -393,35 +388,35 @@ namespace ZalraTor
                             // three picks bytes 5–8. These are matched against stored serials to
                             // find the slot.
                             string serial = SendBufData[0].Substring(15, 2) + SendBufData[0].Substring(18, 2) + SendBufData[0].Substring(21, 2) + SendBufData[0].Substring(24, 2);
-                            for (int index2 = 0; index2 < 10; ++index2)
+                            for (int index = 0; index < 10; ++index)
                             {
-                                if (DeviceStatus[index2].SerialNo == serial)
-                                    deviceIndex = index2;
+                                if (DeviceStatus[index].SerialNo == serial)
+                                    deviceIndex = index;
                             }
                             if (deviceIndex != 100 && (TemporaryRevData[deviceIndex].Substring(26, 2) == "43" || TemporaryRevData[deviceIndex].Substring(26, 2) == "63"))
                             {
                                 // Searches from the bottom, so only the newest row for this tool
                                 // serial is removed.
-                                for (int index2 = gridResult1.Rows.Count - 1; 0 <= index2; --index2)
+                                for (int index = gridResult1.Rows.Count - 1; 0 <= index; --index)
                                 {
-                                    if (gridResult1.Rows[index2].Cells[2].Value.ToString() == DeviceStatus[deviceIndex].ToolSerial)
+                                    if (gridResult1.Rows[index].Cells[2].Value.ToString() == DeviceStatus[deviceIndex].ToolSerial)
                                     {
-                                        gridResult1.Rows.RemoveAt(index2);
+                                        gridResult1.Rows.RemoveAt(index);
                                         break;
                                     }
                                 }
                             }
                             // Shifts the queue left by one. The array must be longer than
                             // SendBufCount, and the count never goes below zero.
-                            for (int index2 = 0; index2 < SendBufCount; ++index2)
-                                SendBufData[index2] = SendBufData[index2 + 1];
+                            for (int index = 0; index < SendBufCount; ++index)
+                                SendBufData[index] = SendBufData[index + 1];
                             if (SendBufCount != 0)
                                 --SendBufCount;
                         }
                         else if (PriorityFlag == 3)
                         {
-                            for (int index2 = 0; index2 < SendBufCount2; ++index2)
-                                SendBufData2[index2] = SendBufData2[index2 + 1];
+                            for (int index = 0; index < SendBufCount2; ++index)
+                                SendBufData2[index] = SendBufData2[index + 1];
                             if (SendBufCount2 != 0)
                                 --SendBufCount2;
                             if (0 < Polling)
@@ -441,15 +436,15 @@ namespace ZalraTor
                 case 15:
                     if (PriorityFlag == 1)
                     {
-                        for (int index2 = 0; index2 < SendBufCount; ++index2)
-                            SendBufData[index2] = SendBufData[index2 + 1];
+                        for (int index = 0; index < SendBufCount; ++index)
+                            SendBufData[index] = SendBufData[index + 1];
                         if (SendBufCount != 0)
                             --SendBufCount;
                     }
                     else if (PriorityFlag == 2)
                     {
-                        for (int index2 = 0; index2 < SendBufCount2; ++index2)
-                            SendBufData2[index2] = SendBufData2[index2 + 1];
+                        for (int index = 0; index < SendBufCount2; ++index)
+                            SendBufData2[index] = SendBufData2[index + 1];
                         if (SendBufCount2 != 0)
                             --SendBufCount2;
                     }
@@ -536,12 +531,8 @@ namespace ZalraTor
                 RcvCommand = 17;
             else if (RcvHexData.Substring(26, 2) == "71")
                 RcvCommand = 18;
-            else
-            {
-                if (!(RcvHexData.Substring(26, 2) == "41"))
-                    return;
+            else if (RcvHexData.Substring(26, 2) == "41")
                 RcvCommand = 19;
-            }
         }
 
         private void setDataElement()
@@ -562,15 +553,14 @@ namespace ZalraTor
                 DataElement.GetData = RcvHexData.Substring(48, 4);
                 // The first tool-serial character is an ASCII code in hex: "52" then "123456"
                 // gives "R123456".
-                string str = ((char)Convert.ToInt32(RcvHexData.Substring(52, 2), 16)).ToString() + RcvHexData.Substring(54, 6);
-                DataElement.GetToolSerial = str;
+                DataElement.GetToolSerial = ((char)Convert.ToInt32(RcvHexData.Substring(52, 2), 16)).ToString() + RcvHexData.Substring(54, 6);
                 DataElement.GetLength = int.Parse(RcvHexData.Substring(60, 2));
                 DataElement.GetJudgeFlag = Convert.ToInt32(RcvHexData.Substring(62, 1), 16);
                 DataElement.GetSetMode = Convert.ToInt32(RcvHexData.Substring(63, 1), 16);
                 DataElement.GetGoodCount = Convert.ToInt32(RcvHexData.Substring(64, 4), 16);
                 // Character 64 is the high nibble of the good count, so unit 4 is forced whenever
                 // that count is 0xF000 or more.
-                if ((RcvHexData.Substring(64, 1) ?? "") == "F")
+                if (RcvHexData.Substring(64, 1) == "F")
                     DataElement.GetUnit = 4;
                 else if (DataElement.GetToolSerial.Substring(0, 1) == "R")
                 {
@@ -603,8 +593,7 @@ namespace ZalraTor
                 DataElement.GetPreset4 = RcvHexData.Substring(52, 4);
                 DataElement.GetPreset5 = RcvHexData.Substring(56, 4);
                 // Character 62 is skipped, so this serial has one letter plus five characters.
-                string str = ((char)Convert.ToInt32(RcvHexData.Substring(60, 2), 16)).ToString() + RcvHexData.Substring(63, 5);
-                DataElement.GetToolSerial = str;
+                DataElement.GetToolSerial = ((char)Convert.ToInt32(RcvHexData.Substring(60, 2), 16)).ToString() + RcvHexData.Substring(63, 5);
                 DataElement.GetLength = int.Parse(RcvHexData.Substring(68, 2));
                 // In this layout length and good count are decimal, while the result layout reads
                 // good count as hex.
@@ -632,20 +621,20 @@ namespace ZalraTor
         /// </summary>
         private bool RevDataCheck()
         {
-            bool flag = true;
-            // Equivalent to byte 3 being "12" or "00". Such frames skip the duplicate check and
-            // are never recorded in DataCheckBuf.
-            if (!(RcvHexData.Substring(6, 2) != "12") || !(RcvHexData.Substring(6, 2) != "00"))
+            bool isNew = true;
+            // Frames whose byte 3 is "12" or "00" skip the duplicate check and are never recorded
+            // in DataCheckBuf.
+            if (RcvHexData.Substring(6, 2) == "12" || RcvHexData.Substring(6, 2) == "00")
                 return true;
             for (int index = 0; index < 20; ++index)
             {
                 if (RcvHexData == DataCheckBuf[index])
                 {
-                    flag = false;
+                    isNew = false;
                     break;
                 }
             }
-            if (!flag)
+            if (!isNew)
                 return false;
             // Keeps the 20 most recent accepted frames with the newest at index 0. Entry 19 is
             // discarded on each insert.
@@ -860,23 +849,23 @@ namespace ZalraTor
         private void EEPROM_init()
         {
             Polling = 0;
-            for (int index1 = 0; index1 < 10; ++index1)
+            for (int slot = 0; slot < 10; ++slot)
             {
-                EEPROM_BackUpFlag[index1] = false;
-                EEPROM_Count[index1] = 0;
-                EEPROM_RcvCount[index1] = 0;
-                for (int index2 = 0; index2 < 200; ++index2)
+                EEPROM_BackUpFlag[slot] = false;
+                EEPROM_Count[slot] = 0;
+                EEPROM_RcvCount[slot] = 0;
+                for (int record = 0; record < 200; ++record)
                 {
-                    EEPDATAElement[index1, index2].ToolSerial = "";
-                    EEPDATAElement[index1, index2].EEPROM_Count = "";
-                    EEPDATAElement[index1, index2].EEPROM_RcvCount = "";
-                    EEPDATAElement[index1, index2].Date = "";
-                    EEPDATAElement[index1, index2].RcvCommand = "";
-                    EEPDATAElement[index1, index2].SetMode = "";
-                    EEPDATAElement[index1, index2].Trq_Data = "";
-                    EEPDATAElement[index1, index2].High_Spec = "";
-                    EEPDATAElement[index1, index2].Low_Spec = "";
-                    EEPDATAElement[index1, index2].Unit = "";
+                    EEPDATAElement[slot, record].ToolSerial = "";
+                    EEPDATAElement[slot, record].EEPROM_Count = "";
+                    EEPDATAElement[slot, record].EEPROM_RcvCount = "";
+                    EEPDATAElement[slot, record].Date = "";
+                    EEPDATAElement[slot, record].RcvCommand = "";
+                    EEPDATAElement[slot, record].SetMode = "";
+                    EEPDATAElement[slot, record].Trq_Data = "";
+                    EEPDATAElement[slot, record].High_Spec = "";
+                    EEPDATAElement[slot, record].Low_Spec = "";
+                    EEPDATAElement[slot, record].Unit = "";
                 }
             }
         }
