@@ -146,9 +146,7 @@ namespace ZalraTor {
         //---------------------------------------------------
         // Shows one result, live or from memory, and adds it to the result grid.
         private void TrqResultDisp(int hdl, double Trq, double SMax, double SMin, string Date, int Command, int SetMode) {
-            clSP sp = new clSP();
             string[] Buf = new string[12];
-            string[] sChange = new string[3];
             Buf[10] = Date;
             // ゼロ回転時の処理
             for (int i = 0; i < 8; i++) {
@@ -360,8 +358,7 @@ namespace ZalraTor {
             PortSearchtimer.Interval = 500;
             PortSearchtimer.Enabled = true;
             if (SerialPort1_Open(CommPort[AutoSearchCount], BR, 1) == 0) {
-                int CM = CommMode;
-                if (CM == 0) {
+                if (CommMode == 0) {
                     // Only CommMode 0 sends the read command. It is written directly, outside the
                     // queue, exactly as stored, with no message number or CRC added.
                     sendHexData3(HostDefaultReadCommand);
@@ -493,7 +490,6 @@ namespace ZalraTor {
                 len++;
             }
             for (int i = 0; i < len + 1; i++) {
-                int c = buf[i];         //各メッセージの算出用
                 for (int h = 0; h < 8; h++) {
                     if ((crc & 0x8000) == 0x8000) {
                         crc = crc << 1;
@@ -547,7 +543,6 @@ namespace ZalraTor {
                 len++;
             }
             for (int i = 0; i < len + 1; i++) {
-                int c = buf[i];         //各メッセージの算出用
                 // Each byte is fed most significant bit first into a register with polynomial
                 // 0x1021. The register is an int and grows past 16 bits, which is why only the low
                 // 16 bits are kept below.
@@ -582,7 +577,6 @@ namespace ZalraTor {
         }
         //---------------------------------------------------
         private void sendHexData(string sData) {
-            clGetDateData setClass = new clGetDateData();
             // The main queue holds at most 50 frames, so the caller must keep SendBufCount below
             // 50.
             SendBufData[SendBufCount] = sData;
@@ -590,7 +584,6 @@ namespace ZalraTor {
         }
 
         private void sendHexData2(string sData) {
-            clGetDateData setClass = new clGetDateData();
             SendBufData2[SendBufCount2] = sData;
             SendBufCount2++;
 

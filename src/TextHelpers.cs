@@ -274,7 +274,7 @@ namespace ZalraTor
                 buf00 = HexData.Substring(i, 1);
                 // Place value of the digit at i, counted from the right. For "1A", i = 0 gives 16
                 // and i = 1 gives 1, so the sum is 1*16 + 10 = 26.
-                int buf03 = (int)Math.Pow((double)16, (double)(Count - i));
+                int buf03 = (int)Math.Pow(16, Count - i);
                 if (buf00 == "0")
                 {
                     buf01[i] = 0;
