@@ -1,4 +1,4 @@
-// One short test for each job of JOBS.md (J1-J17), through MainForm as Program makes it.
+// One short test for each job of the program, through MainForm as Program makes it.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -17,7 +17,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J01_HostSearchShowsTheHostNumber()
+        public void HostSearchShowsTheHostNumber()
         {
             using (Harness h = new Harness())
             {
@@ -27,7 +27,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J02_SearchAgainClearsAndFindsTheHost()
+        public void SearchAgainClearsAndFindsTheHost()
         {
             using (Harness h = new Harness())
             {
@@ -39,7 +39,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J03_RegistrationListsTheToolInBold()
+        public void RegistrationListsTheToolInBold()
         {
             using (Harness h = new Harness())
             {
@@ -51,7 +51,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J04_LiveTorqueFillsTheBar()
+        public void LiveTorqueFillsTheBar()
         {
             using (Harness h = new Harness())
             {
@@ -66,7 +66,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J05_FinalResultIsJudgedAndListed()
+        public void FinalResultIsJudgedAndListed()
         {
             using (Harness h = new Harness())
             {
@@ -83,7 +83,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J06_MemoryDownloadRequestsEachRecordThenShowsThemAll()
+        public void MemoryDownloadRequestsEachRecordThenShowsThemAll()
         {
             using (Harness h = new Harness())
             {
@@ -100,7 +100,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J07_TimeRequestAfterAResultGetsThePcClock()
+        public void TimeRequestAfterAResultGetsThePcClock()
         {
             using (Harness h = new Harness())
             {
@@ -112,7 +112,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J08_PowerOffRemovesTheTool()
+        public void PowerOffRemovesTheTool()
         {
             using (Harness h = new Harness())
             {
@@ -125,7 +125,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J09_CorruptFrameIsAnsweredWith72()
+        public void CorruptFrameIsAnsweredWith72()
         {
             using (Harness h = new Harness())
             {
@@ -139,7 +139,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J10_SendtimerSendsAndTheHostAcknowledgementPopsTheQueue()
+        public void SendtimerSendsAndTheHostAcknowledgementPopsTheQueue()
         {
             using (Harness h = new Harness())
             {
@@ -156,7 +156,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J11_SaveButtonsWriteTheCsv()
+        public void SaveButtonsWriteTheCsv()
         {
             using (Harness h = new Harness())
             {
@@ -175,7 +175,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J12_QuitAsksAndNoCloses()
+        public void QuitAsksAndNoCloses()
         {
             using (Harness h = new Harness())
             {
@@ -188,7 +188,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J13_ButtonsSwitchTheScreens()
+        public void ButtonsSwitchTheScreens()
         {
             using (Harness h = new Harness())
             {
@@ -207,7 +207,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J14_PictureShowsAndHidesTheVersion()
+        public void PictureShowsAndHidesTheVersion()
         {
             using (Harness h = new Harness())
             {
@@ -219,7 +219,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J15_TimerDialogSetsTheInterval()
+        public void TimerDialogSetsTheInterval()
         {
             using (Harness h = new Harness())
             {
@@ -234,7 +234,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J16_SecondCopyTellsAndCloses()
+        public void SecondCopyTellsAndCloses()
         {
             // Another process of this one's name stands for the running copy.
             string copy = Path.Combine(Path.GetTempPath(), Process.GetCurrentProcess().ProcessName);
@@ -263,7 +263,7 @@ namespace ZalraTor.Tests
         }
 
         [Fact]
-        public void J17_StartScreenShowsTodaysDate()
+        public void StartScreenShowsTodaysDate()
         {
             using (Harness h = new Harness())
             {
